@@ -1,0 +1,120 @@
+using System;
+using Android.App;
+using Android.Content;
+using WelbeBex.Xplat.UI;
+using WelbeBex.Xplat.UI.Droid;
+using Android.Widget;
+using Android.Views;
+using DROID = WelbeBex.Xplat.UI.Droid.DroidExtensions;
+
+namespace Priralin.PumpController.Controllers
+{
+	/// <summary>
+	/// Fault screen: a warning sign above a fault title and message, all stacked vertically inside
+	/// a scroll view so long messages stay reachable.
+	/// </summary>
+	public class ModePumpFaultController : ViewController
+    {
+        private IImageView warningSign;
+        private ILabel titleLabel;
+        private ILabel failureInfo;
+
+        string _title;
+        string _message;
+
+        public ModePumpFaultController(Activity activity, string title, string message) : base(activity)
+        {
+            _title = title;
+            _message = message;
+        }
+
+        public override void OnViewLoadedShared()
+        {
+            base.OnViewLoadedShared();
+
+            warningSign = this.CreateView<IImageView>(view =>
+            {
+                view.Image = Image.FromBundle("warning_symbol_red");
+                view.ScaleMode = ImageScaleMode.FillHeight;
+                view.IsHidden = false;
+
+            });
+
+            titleLabel = this.CreateView<ILabel>(view =>
+            {
+                view.Font = BrandFont.Semibold(BrandFontSize.TitleSmall);
+                view.TextColour = BrandColour.TextOnBackground;
+                view.HorizontalGravity = HorizontalGravity.Center;
+                // Incoming text marks line breaks with the literal two characters "/n" (forward
+                // slash), not the escape "\n"; each is swapped for a real newline. A null title
+                // throws here.
+                view.Text = _title.Replace("/n", Environment.NewLine);
+                view.MaximumLines = 2;
+
+
+            });
+
+
+            failureInfo = this.CreateView<ILabel>(view =>
+            {
+                view.Font = BrandFont.Regular(BrandFontSize.CaptionLarge);
+                // Zero lifts the line limit so the whole message wraps; with the title capped at
+                // two lines, the message is the part that may grow.
+                view.MaximumLines = 0;
+                view.TextColour = BrandColour.TextMutedOnBackground;
+                view.Text = _message.Replace("/n", Environment.NewLine);
+                view.HorizontalGravity = HorizontalGravity.Center;
+            });
+        }
+
+        /// <summary>
+        /// Relies on OnViewLoadedShared having run first, since the three views it places are
+        /// created there.
+        /// </summary>
+        public override void OnViewLoadedNative()
+        {
+            base.OnViewLoadedNative();
+
+            var scroll = new ScrollView(Activity);
+            // In Android layout params -1 means match parent, so the scroll view fills the
+            // controller's view.
+            this.View.AddView(scroll, -1, -1);
+
+            var horizontalStack = new LinearLayout(Activity);
+            horizontalStack.Orientation = Orientation.Vertical;
+            scroll.AddView(horizontalStack, -1, -1);
+
+
+            horizontalStack.AddView(warningSign.AsNative(nativeView =>
+            {
+
+            }), -1, -1, config =>
+            {
+                config.Gravity = GravityFlags.CenterHorizontal;
+                // A negative top margin pulls the warning sign 45 dp up past the top edge of the
+                // stack.
+                var topMargin = -DROID.dp(45);
+                config.SetMargins(Constants.SideMargin, topMargin , Constants.SideMargin, Constants.PaddingHalved);
+            });
+
+            horizontalStack.AddView(titleLabel.AsNative(nativeView =>
+            {
+
+            }), -1, DROID.dp(20), config =>
+            {
+                config.Gravity = GravityFlags.CenterHorizontal;
+                config.SetMargins(Constants.SideMargin, Constants.PaddingHalved, Constants.SideMargin, Constants.PaddingHalved);
+            });
+
+            horizontalStack.AddView(failureInfo.AsNative(nativeView =>
+            {
+
+            }), -1, -1, config =>
+            {
+                config.Gravity = GravityFlags.CenterHorizontal;
+                config.SetMargins(Constants.SideMargin, Constants.PaddingHalved, Constants.SideMargin, Constants.PaddingHalved);
+
+            });
+        }
+    }
+}

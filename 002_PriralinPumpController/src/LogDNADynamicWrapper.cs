@@ -1,0 +1,48 @@
+using Serilog.Core;
+using Serilog.Events;
+using System;
+using WelbeBex.Serilog.Sinks.LogDNA;
+
+namespace Priralin.PumpController
+{
+    /// <summary>
+    /// Sink wrapper that drops events below a process-wide minimum level, so verbosity can change
+    /// at runtime without rebuilding the logger.
+    /// </summary>
+    internal class LogDNADynamicWrapper : ILogEventSink, IDisposable
+    {
+        /// <summary>
+        /// Static, so every wrapper instance shares one threshold and a change applies to all at
+        /// once.
+        /// </summary>
+        public static LogEventLevel MinLogLevel { get; set; }
+
+        private readonly ILogEventSink _wrappedSink;
+
+        public LogDNADynamicWrapper(ILogEventSink wrappedSink)
+        {
+            _wrappedSink = wrappedSink;
+            // Building a wrapper resets the shared level to Information, overriding any value set
+            // earlier.
+            MinLogLevel = LogEventLevel.Information;
+        }
+
+        public void Emit(LogEvent logEvent)
+        {
+            // Levels are ordered enums, so Information passes Information, Warning, Error and
+            // Fatal and drops Verbose and Debug.
+            if (logEvent.Level >= MinLogLevel)
+            {
+                _wrappedSink.Emit(logEvent);
+            }
+        }
+
+        /// <summary>
+        /// Disposes the inner sink only when it implements IDisposable.
+        /// </summary>
+        public void Dispose()
+        {
+            (_wrappedSink as IDisposable)?.Dispose();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace WelbeBex.Xplat.UI
+{
+    /// <summary>
+    /// Vertical alignment of content within a view.
+    /// </summary>
+    public enum VerticalGravity
+    {
+        Top,
+
+        Middle,
+
+        Bottom
+    }
+}
