@@ -3,6 +3,8 @@ using Whitelabel;
 
 namespace Priralin.PumpController {
     public class Strings : Whitelabel.Strings {
+        static Dictionary<string, Dictionary<string, string>> customDictionaries;
+
         /// <summary>
         /// Static constructor runs once, before first use of Strings, so the merge happens exactly
         /// once per process.
