@@ -387,7 +387,7 @@ namespace Priralin.PumpController
                 {
                     global::Priralin.PumpController.MotorFault.FaultStatus faultStatus = await PumpCharacteristic.GetMotorFaultAsync();
 
-                    if (faultStatus != global::Priralin.PumpController.MotorFault.FaultStatus.Clear)
+                    if (faultStatus != global::Priralin.PumpController.MotorFault.FaultStatus.None)
                     {
                         MotorFault?.Invoke(Instance, new PumpFaultEventArgs(faultStatus));
                     }

@@ -1,5 +1,4 @@
 using Priralin.PumpController.Models;
-using Priralin.PumpController.ViewModels;
 using WelbeBex.Serilog;
 using System.Linq;
 

@@ -17,6 +17,11 @@ namespace Priralin.PumpController
         /// </summary>
         public static LogEventLevel MinLogLevel { get; set; }
 
+        /// <summary>
+        /// Set by App when the LogDNA sink is attached.
+        /// </summary>
+        public static bool LogDNAEnabled { get; set; }
+
         private readonly ILogEventSink _wrappedSink;
 
         public LogDNADynamicWrapper(ILogEventSink wrappedSink)

@@ -12,6 +12,6 @@ namespace Priralin.PumpController
         }
 
 
-        private bool IsDisappearing { get; set; }
+        public bool IsDisappearing { get; private set; }
     }
 }

@@ -7,10 +7,8 @@ using Serilog.Sinks.LogDNA;
 using Serilog.Events;
 using System.Linq;
 using WelbeBex.Xplat.Services;
-using Priralin.PumpController.BLE;
 using Priralin.PumpController.Models;
-using Priralin.PumpController.Droid.Services;
-using Priralin.PumpController.Models.Schedule;
+using static Priralin.PumpController.Models.Schedule;
 using System.Threading.Tasks;
 
 namespace Priralin.PumpController
@@ -276,9 +274,9 @@ namespace Priralin.PumpController
         {
             get
             {
-                // A missing value falls back to SCL, so after a reset sets null, reads return SCL
+                // A missing value falls back to Unknown, so after a reset sets null, reads return Unknown
                 // rather than null.
-                return (PumpSettings.PumpModel?)(SettingsStore.GetInt("PumpModel", (int)PumpSettings.PumpModel.SCL) ?? (int)PumpSettings.PumpModel.SCL);
+                return (PumpSettings.PumpModel?)(SettingsStore.GetInt("PumpModel", (int)PumpSettings.PumpModel.Unknown) ?? (int)PumpSettings.PumpModel.Unknown);
             }
             set
             {

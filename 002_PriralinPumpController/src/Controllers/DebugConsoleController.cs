@@ -1,5 +1,4 @@
 using Priralin.PumpController.Models;
-using Priralin.PumpController.Models.Modes;
 using Priralin.PumpController.Views;
 using WelbeBex.Xplat.UI.Compat;
 using System;
@@ -13,7 +12,6 @@ using WelbeBex.Xplat.UI;
 using static WelbeBex.Xplat.UI.Compat.ConstraintLayoutExtensions;
 using WelbeBex.Xplat.UI.Compat.Droid;
 using WelbeBex.Xplat.UI.Droid;
-using Priralin.PumpController.Models.Events;
 using WelbeBex.Serilog;
 
 
@@ -50,7 +48,7 @@ namespace Priralin.PumpController.Controllers
 
 		public override void OnViewDisappearingShared( bool animated )
 		{
-			Common.Log.Debug( "(DebugConsoleController) OnViewDisappearingShared -> Unsubcribe Events" );
+			Log.Debug( "(DebugConsoleController) OnViewDisappearingShared -> Unsubcribe Events" );
 
 			base.OnViewDisappearingShared( animated );
 		}

@@ -1,6 +1,5 @@
 using System;
 using Android.Widget;
-using Priralin.PumpController.Droid.Views;
 using Priralin.PumpController.Views;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;

@@ -1,7 +1,6 @@
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Widget;
-using Priralin.PumpController.Models.Events;
 using Plugin.BLE.Abstractions.Contracts;
 using System;
 using WelbeBex.Serilog;
@@ -289,7 +288,7 @@ namespace Priralin.PumpController.Controllers
 
             Log.Verbose($"(ModeController) PumpSettings.MotorFault = {PumpSettings.MotorFaultFound}");
 
-            if (PumpSettings.MotorFaultFound != MotorFault.FaultStatus.NONE)
+            if (PumpSettings.MotorFaultFound != MotorFault.FaultStatus.None)
                 PumpFaultHandler($"{MotorFault.GetFaultName(PumpSettings.MotorFaultFound)}", $"{MotorFault.GetFaultHelp(PumpSettings.MotorFaultFound)}");
 
             Log.Verbose($"(ModeController) PumpSettings.BLEError = {PumpSettings.BLEError}");

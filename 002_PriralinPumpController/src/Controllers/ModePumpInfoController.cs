@@ -49,8 +49,8 @@ namespace Priralin.PumpController.Controllers
                     pumpAsset = Image.FromBundle("pump_vsd400_large");
                     break;
 
-                // Default keeps the plain-colour fallback.
-                case PumpSettings.PumpModel.Default:
+                // Unknown keeps the plain-colour fallback.
+                case PumpSettings.PumpModel.Unknown:
                     break;
 
             }

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Priralin.PumpController.Models.Events;
 using WelbeBex.Serilog;
 using static WelbeBex.Xplat.UI.Compat.ConstraintLayoutExtensions;
 using WelbeBex.Xplat.UI.Compat.Droid;

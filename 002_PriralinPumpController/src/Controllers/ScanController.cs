@@ -72,7 +72,7 @@ namespace Priralin.PumpController.Controllers
             {
                 // Applied only while unset, so a stored choice is kept. US gives US flow units,
                 // and any other country gives Metric.
-                Settings.FlowUnits = Extensions.CountryCode().ToUpper().Equals("US") ? PumpSettings.FlowUnits.US : PumpSettings.FlowUnits.Metric;
+                Settings.FlowUnits = Extensions.CountryCode().ToUpper().Equals("US") ? PumpSettings.FlowUnits.GallonsPerMin : PumpSettings.FlowUnits.LitresPerMin;
                 Log.Debug($"(ScanController) Settings.FlowUnits was 'null'. Set to {Settings.FlowUnits}");
             }
 

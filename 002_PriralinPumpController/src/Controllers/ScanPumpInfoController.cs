@@ -1,8 +1,4 @@
 using Android.Widget;
-using Priralin.PumpController.Controllers.Home;
-using Priralin.PumpController.Droid.Views;
-using Priralin.PumpController.PumpAdjust;
-using Priralin.PumpController.Services;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using DroidExtensions = WelbeBex.Xplat.UI.Droid.DroidExtensions;

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Priralin.PumpController.Interfaces;
 using Priralin.PumpController.Models;
-using Priralin.PumpController.Utilities;
 using Priralin.PumpController.Views;
 using Plugin.BLE.Abstractions.EventArgs;
 using static Priralin.PumpController.Models.Schedule;

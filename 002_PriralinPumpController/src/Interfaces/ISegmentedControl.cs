@@ -3,7 +3,11 @@ using WelbeBex.Xplat.UI;
 
 namespace Priralin.PumpController.Interfaces
 {
-    public interface ISegmentedControl
+    /// <summary>
+    /// Segments are set either as text or as images; SelectedSegment indexes into the last items
+    /// given.
+    /// </summary>
+    public interface ISegmentedControl : IView
     {
         /// <summary>
         /// Raised with the new index when the user picks a segment.

@@ -16,8 +16,6 @@ using WelbeBex.Xplat;
 using WelbeBex.Xplat.UI.Droid;
 using WelbeBex.Xplat.UI;
 using Priralin.PumpController.Models;
-using Priralin.PumpController.Helpers;
-using Priralin.PumpController.Services;
 
 namespace Priralin.PumpController.Views
 {

@@ -30,7 +30,7 @@ namespace Priralin.PumpController.Views
         {
          	dayBarHolder = new LinearLayout(context) { Orientation = Orientation.Horizontal };
             AddView(dayBarHolder, 
-                LayoutUtils.WrapContent, LayoutUtils.WrapContent, 
+                Sizing.Wrap, Sizing.Wrap, 
                 (FrameLayout.LayoutParams config) => config.SetMargins(0, 0, 0, 0));
 
             // decoratedHeight is computed but nothing here reads it.
@@ -54,7 +54,7 @@ namespace Priralin.PumpController.Views
                     // every label gets its own day name.
                     view.Text = Models.Schedule.GetNameForDoW(day).ToUpper();
                     view.Font = BrandFont.Regular(BrandFontSize.BodySmall);
-                    dayBarHolder.AddView(view.AsNative<XLabel>(), LayoutUtils.WrapContent, DefaultHeight);
+                    dayBarHolder.AddView(view.AsNative<XLabel>(), Sizing.Wrap, DefaultHeight);
                 });
             }
         }

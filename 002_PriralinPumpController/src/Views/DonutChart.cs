@@ -72,8 +72,8 @@ namespace Priralin.PumpController.Views
             this.labelContainer.Orientation = Orientation.Vertical;
             this.AddView(
                 this.labelContainer,
-                WIDTH.MATCH_PARENT,
-                HEIGHT.WRAP_CONTENT,
+                Sizing.Match,
+                Sizing.Wrap,
                 (config) =>
                 {
                     config.Gravity = GravityFlags.CenterVertical;
@@ -81,8 +81,8 @@ namespace Priralin.PumpController.Views
             );
             this.labelContainer.AddView(
                 this.numberLabel,
-                WIDTH.WRAP_CONTENT,
-                HEIGHT.WRAP_CONTENT,
+                Sizing.Wrap,
+                Sizing.Wrap,
                 (config) =>
                 {
                     config.Gravity = GravityFlags.CenterHorizontal;
@@ -90,8 +90,8 @@ namespace Priralin.PumpController.Views
             );
             this.labelContainer.AddView(
                 this.bottomLabel,
-                WIDTH.WRAP_CONTENT,
-                HEIGHT.WRAP_CONTENT,
+                Sizing.Wrap,
+                Sizing.Wrap,
                 (config) =>
                 {
                     config.Gravity = GravityFlags.CenterHorizontal;

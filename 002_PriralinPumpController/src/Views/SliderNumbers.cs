@@ -33,7 +33,7 @@ namespace Priralin.PumpController.Views
 					// configuration straight away.
 					view.Text = $"{i}";
 
-					_container.AddView(view.AsNative(), WIDTH.MATCH_PARENT, 16.dp(), (config) =>
+					_container.AddView(view.AsNative(), Sizing.Match, 16.dp(), (config) =>
 					{
 						config.Weight = 1;
 					});

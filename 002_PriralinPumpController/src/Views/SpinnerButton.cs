@@ -15,7 +15,7 @@ namespace Priralin.PumpController.Views
 
             // The button is added first so the spinner, added after it, draws on top of it at the
             // left.
-            AddView(button, LayoutUtils.MatchParent, LayoutUtils.MatchParent);
+            AddView(button, Sizing.Match, Sizing.Match);
             var margin = 5.dp();
             // Square spinner sized to fit inside the button with a margin all round. For a 50dp
             // button this gives 50 - 10 = 40.

@@ -4,7 +4,6 @@ using WelbeBex.Xplat;
 using Android.Widget;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using Priralin.PumpController.Services;
 
 namespace Priralin.PumpController.Views
 {

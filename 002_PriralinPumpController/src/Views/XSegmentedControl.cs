@@ -164,7 +164,7 @@ namespace Priralin.PumpController.Views
                 segment.Click += Segment_Click;
 
 
-                this.AddView(segment, WIDTH.WRAP_CONTENT, HEIGHT.MATCH_PARENT, 1f, layout =>
+                this.AddView(segment, Sizing.Wrap, Sizing.Match, 1f, layout =>
                 {
                     if (isFirst)
                     {
@@ -200,7 +200,7 @@ namespace Priralin.PumpController.Views
                 segment.SetItem(item);
                 segment.Click += Segment_Click;
 
-                this.AddView(segment, WIDTH.WRAP_CONTENT, HEIGHT.MATCH_PARENT, 1f, layout =>
+                this.AddView(segment, Sizing.Wrap, Sizing.Match, 1f, layout =>
                 {
                     layout.Gravity = GravityFlags.Center;
                 });
@@ -361,7 +361,7 @@ namespace Priralin.PumpController.Views
                 // event.
                 imageView.Enabled = false;
                 imageView.Clickable = false;
-                this.AddView(imageView, WIDTH.WRAP_CONTENT, HEIGHT.MATCH_PARENT, layout =>
+                this.AddView(imageView, Sizing.Wrap, Sizing.Match, layout =>
                 {
                     layout.Gravity = GravityFlags.Center;
                     layout.TopMargin = 10.dp();
@@ -374,7 +374,7 @@ namespace Priralin.PumpController.Views
                 textLabel.Enabled = false;
                 textLabel.Clickable = false;
 
-                this.AddView(textLabel, WIDTH.WRAP_CONTENT, HEIGHT.WRAP_CONTENT, layout =>
+                this.AddView(textLabel, Sizing.Wrap, Sizing.Wrap, layout =>
                 {
                     layout.Gravity = GravityFlags.Center;
                     layout.TopMargin = 10.dp();
