@@ -12,6 +12,8 @@ namespace Priralin.PumpController
         public static readonly Guid VersionInfo = Guid.Parse("60732856-19e0-43f6-8636-731757150003");
         public static readonly Guid OperatingStatus = Guid.Parse("60732856-19e0-43f6-8636-731757150001");
         public static readonly Guid CurrentDateTime = Guid.Parse("60732856-19e0-43f6-8636-731757150002");
+        public static readonly Guid DateSet = Guid.Parse("60732856-19e0-43f6-8636-731757150004");
+        public static readonly Guid TimeSet = Guid.Parse("60732856-19e0-43f6-8636-731757150005");
         public static readonly Guid ServicePumpControl = Guid.Parse("60732856-19e0-43f6-8636-7317571d0000");
         public static readonly Guid PumpTypeFromBluetoothModule = Guid.Parse("60732856-19e0-43f6-8636-7317571d0837");
         public static readonly Guid DialState = Guid.Parse("60732856-19e0-43f6-8636-7317571d1934");
