@@ -69,6 +69,9 @@ namespace Android.App
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ApplicationAttribute : Attribute { }
+
+	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ActivityAttribute : Attribute
 	{
 		public string Label { get; set; }

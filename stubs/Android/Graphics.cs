@@ -218,6 +218,8 @@ namespace Android.Graphics.Drawables
 	public abstract class Drawable : Java.Lang.Object
 	{
 		public void SetColorFilter(ColorFilter colorFilter) { }
+		public void SetBounds(int left, int top, int right, int bottom) { }
+		public virtual void Draw(Canvas canvas) { }
 	}
 
 	public class ColorDrawable : Drawable
@@ -267,6 +269,7 @@ namespace Android.Graphics.Drawables
 		[Obsolete("deprecated")]
 		public BitmapDrawable(Bitmap bitmap) { Bitmap = bitmap; }
 		internal Bitmap Bitmap { get; }
+		public override void Draw(Canvas canvas) { if (Bitmap != null) canvas.DrawBitmap(Bitmap, 0, 0, null); }
 	}
 }
 
