@@ -25,7 +25,8 @@ namespace AndroidStandIn
 			string.Join(Environment.NewLine, Screen().Select((e, i) => $"[{i + 1}] {e.text}{(e.view.Selected || e.view.parent?.Selected == true ? " (selected)" : "")}")
 				.Concat(Toasts.Select(t => "toast: " + t))));
 
-		// A tap on the view numbered or showing the text (exact, case-insensitive, else a substring; the topmost wins).
+		// A tap on the view numbered ("7" or "[7]") or showing the text (exact, case-insensitive, else a substring;
+		// the topmost wins). An image-only view (or one in a clickable parent) shows the name of its image's asset.
 		public static void Tap(string target) => Act(() => Touch(Find(target), false));
 
 		// A long press.
@@ -67,7 +68,7 @@ namespace AndroidStandIn
 			}
 			else if (view is Switch s) entries.Add((view, $"switch {(string.IsNullOrEmpty(s.Text) ? Label(s) : s.Text)}: {(s.Checked ? "on" : "off")}"));
 			else if (view is TextView t && !string.IsNullOrWhiteSpace(t.Text)) entries.Add((view, t.Text.Replace("\r\n", " ").Replace('\n', ' ')));
-			else if (view is ImageView i && i.Clickable && i.bitmap?.assetName != null) entries.Add((view, i.bitmap.assetName));
+			else if (view is ImageView i && (i.Clickable || i.parent?.Clickable == true) && i.bitmap?.assetName != null) entries.Add((view, i.bitmap.assetName));
 			if (view is ViewGroup g)
 				foreach (var child in g.children.ToList()) Walk(child, entries);
 		}
@@ -79,7 +80,7 @@ namespace AndroidStandIn
 		static View Find(string target)
 		{
 			var screen = Screen();
-			if (int.TryParse(target, out var n))
+			if (int.TryParse(target.Trim('[', ']'), out var n))
 				return n >= 1 && n <= screen.Count ? screen[n - 1].view : throw new ArgumentException($"No view numbered {n} on the screen.");
 			return (screen.LastOrDefault(e => string.Equals(e.text, target, StringComparison.OrdinalIgnoreCase)).view
 				?? screen.LastOrDefault(e => e.text.Contains(target, StringComparison.OrdinalIgnoreCase)).view)

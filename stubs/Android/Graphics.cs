@@ -1,4 +1,5 @@
-// Stand-in for Android (Mono.Android): Android.Graphics, Android.Graphics.Drawables(.Shapes); called members only.
+// Stand-in for Android (Mono.Android, and the support library's Android.Support.V4.Graphics.Drawable):
+// Android.Graphics, Android.Graphics.Drawables(.Shapes); called members only.
 // Drawing is inert; bitmaps carry their PNG's width and height and the name of the asset they came from.
 using System;
 using System.IO;
