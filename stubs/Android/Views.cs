@@ -1,5 +1,6 @@
 // Stand-in for Android (Mono.Android, and the support library's Android.Support.V4.View): Android.Views and
-// Android.Views.Animations; called members only. The view tree, plain state and touch dispatch work; drawing, measuring and layout are inert.
+// Android.Views.Animations; called members only. The view tree, plain state and touch dispatch work; drawing,
+// measuring and layout are inert.
 using System;
 using System.Collections.Generic;
 using System.Linq;
