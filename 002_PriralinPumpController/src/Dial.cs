@@ -1,5 +1,4 @@
 using Priralin.PumpController.Models;
-using WelbeBex.Serilog;
 using System.Linq;
 
 namespace Priralin.PumpController

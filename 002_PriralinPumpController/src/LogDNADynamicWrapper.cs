@@ -1,7 +1,6 @@
 using Serilog.Core;
 using Serilog.Events;
 using System;
-using WelbeBex.Serilog.Sinks.LogDNA;
 
 namespace Priralin.PumpController
 {

@@ -1,7 +1,6 @@
 using Serilog;
 using Serilog.Configuration;
 using System;
-using WelbeBex.Serilog.Sinks.LogDNA;
 
 namespace Priralin.PumpController
 {

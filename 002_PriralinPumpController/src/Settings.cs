@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WelbeBex.Xplat;
-using WelbeBex.Xplat.Exceptions;
-using WelbeBex.Serilog.Sinks.LogDNA;
 using Serilog.Sinks.LogDNA;
 using Serilog.Events;
 using System.Linq;

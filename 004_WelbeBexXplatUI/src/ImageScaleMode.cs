@@ -11,6 +11,8 @@ namespace WelbeBex.Xplat.UI
 
         AspectFill,
         
-        ExactFit
+        ExactFit,
+
+        FillHeight
     }
 }

@@ -9,6 +9,10 @@ namespace WelbeBex.Xplat.UI
 
         Middle,
 
+        Center = Middle,
+
+        Centre = Middle,
+
         Bottom
     }
 }

@@ -117,6 +117,16 @@ namespace Android.Widget
 
 		public ImageView(Context context) : base(context) { }
 		public void SetImageBitmap(Bitmap bm) { bitmap = bm; }
+		public void SetScaleType(ScaleType scaleType) { }
+		public void SetAdjustViewBounds(bool adjustViewBounds) { }
+
+		public sealed class ScaleType : Java.Lang.Object
+		{
+			public static ScaleType Center { get; } = new ScaleType();
+			public static ScaleType CenterCrop { get; } = new ScaleType();
+			public static ScaleType FitCenter { get; } = new ScaleType();
+			public static ScaleType FitXy { get; } = new ScaleType();
+		}
 	}
 
 	public class ProgressBar : View
@@ -124,6 +134,16 @@ namespace Android.Widget
 		public ProgressBar(Context context) : base(context) { }
 		public bool Indeterminate { get; set; }
 		public ColorStateList IndeterminateTintList { get; set; }
+	}
+
+	public class SeekBar : ProgressBar
+	{
+		public SeekBar(Context context) : base(context) { }
+	}
+
+	public class EditText : TextView
+	{
+		public EditText(Context context) : base(context) { }
 	}
 
 	// Shown on the device's screen (AndroidStandIn.Device.Toasts) for its duration.

@@ -1,6 +1,5 @@
 using Priralin.PumpController.Models;
 using Priralin.PumpController.Views;
-using WelbeBex.Xplat.UI.Compat;
 using System;
 using Android.App;
 using Android.Content;
@@ -9,10 +8,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using WelbeBex.Xplat.UI;
-using static WelbeBex.Xplat.UI.Compat.ConstraintLayoutExtensions;
-using WelbeBex.Xplat.UI.Compat.Droid;
 using WelbeBex.Xplat.UI.Droid;
-using WelbeBex.Serilog;
 
 
 namespace Priralin.PumpController.Controllers

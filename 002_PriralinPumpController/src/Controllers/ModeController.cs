@@ -3,7 +3,6 @@ using Android.Graphics.Drawables;
 using Android.Widget;
 using Plugin.BLE.Abstractions.Contracts;
 using System;
-using WelbeBex.Serilog;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using static WelbeBex.Xplat.Async;

@@ -17,7 +17,7 @@ using Plugin.BLE.Abstractions.EventArgs;
 using Plugin.BLE.Abstractions.Exceptions;
 using Serilog.Events;
 using WelbeBex.Xplat;
-using WelbeBex.Xplat.Bootstrapper;
+using static WelbeBex.Xplat.Bootstrapper;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using xc = WelbeBex.Xplat.Async;

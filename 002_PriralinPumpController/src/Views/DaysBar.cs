@@ -29,7 +29,7 @@ namespace Priralin.PumpController.Views
         public DaysBar(Context context) : base(context)
         {
          	dayBarHolder = new LinearLayout(context) { Orientation = Orientation.Horizontal };
-            AddView(dayBarHolder, 
+            this.AddView(dayBarHolder, 
                 Sizing.Wrap, Sizing.Wrap, 
                 (FrameLayout.LayoutParams config) => config.SetMargins(0, 0, 0, 0));
 

@@ -8,7 +8,6 @@ using Android.Widget;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using static WelbeBex.Xplat.UI.Colour;
-using static WelbeBex.Xplat.UI.DroidExtensions;
 using static WelbeBex.Xplat.UI.Droid.DroidExtensions;
 
 namespace Priralin.PumpController.Views
@@ -37,7 +36,7 @@ namespace Priralin.PumpController.Views
 
             // Label is 44 dp wide, the same as ScheduleItemView.ItemWidth, so it lines up with the
             // cells; -2 is wrap content height.
-            AddView(View, hourLabel.AsNative(), dp(44), -2, config =>
+            View.AddView(hourLabel.AsNative(), DroidExtensions.dp(44), -2, config =>
             {
                 config.SetMargins(0, 0, 0, 0);
             });
@@ -51,7 +50,7 @@ namespace Priralin.PumpController.Views
 
         private void InitialiseViews()
         {
-            hourLabel = CreateView<ILabel>(this, view =>
+            hourLabel = this.CreateView<ILabel>(view =>
            {
                view.Font = BrandFont.Regular(10);
                view.TextColour = BrandColour.MutedAccent;

@@ -75,12 +75,12 @@ namespace Priralin.PumpController.Views
         /// <summary>
         /// Shared cell width, 44 dp converted to pixels once when the type is first used.
         /// </summary>
-        public static int ItemWidth = dp(44);
+        public static int ItemWidth = DroidExtensions.dp(44);
 
         private Path _path = new Path();
         private RectF _rectangle = new RectF();
 
-        private float _cornerRadius = dp(4);
+        private float _cornerRadius = DroidExtensions.dp(4);
 
         private View view;
         private Drawable selectedColourStates;
@@ -98,14 +98,14 @@ namespace Priralin.PumpController.Views
 
             // Converts the collection height from pixels back to dp, so the inner view takes one
             // fifteenth of it.
-            var viewHeight = ((float)CollectionView.ViewHeight() / dp(1));
+            var viewHeight = ((float)CollectionView.ViewHeight() / DroidExtensions.dp(1));
 
             var gap = viewHeight / 15.0f;
 
             view = new View(context);
-            AddView(view, -1, dp(gap), config =>
+            this.AddView(view, -1, DroidExtensions.dp(gap), config =>
             {
-                config.SetMargins(dp(2), dp(2), dp(2), dp(2));
+                config.SetMargins(DroidExtensions.dp(2), DroidExtensions.dp(2), DroidExtensions.dp(2), DroidExtensions.dp(2));
             });
 
             CreateSelectedDrawable();

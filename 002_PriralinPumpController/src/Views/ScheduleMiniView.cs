@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
-using static WelbeBex.Xplat.UI.DroidExtensions;
 using static WelbeBex.Xplat.UI.Droid.DroidExtensions;
 using System.Globalization;
 
@@ -22,7 +21,7 @@ namespace Priralin.PumpController.Views
     public class ScheduleMiniView : LinearLayout
     {
         private int[] data;
-        private static readonly int labelHeight = dp(15);
+        private static readonly int labelHeight = DroidExtensions.dp(15);
         private ILabel[] _timeLabels;
 
         private LinearLayout mainLLayout;
@@ -58,7 +57,7 @@ namespace Priralin.PumpController.Views
             float widthMultiple = 32f;
 
             // Usable width in dp, the screen width minus both side margins.
-            int sideMargins = (int) (Constants.ScreenWidth - (2 * (Constants.SideMargin / dp(1))));
+            int sideMargins = (int) (Constants.ScreenWidth - (2 * (Constants.SideMargin / DroidExtensions.dp(1))));
 
             // Gap width as a fraction of the usable width, with each gap worth spacingScale bars:
             // n bars and n-1 gaps span n + (n-1)*s bar widths. With 24 bars and s=0.1, the gap is
@@ -71,8 +70,8 @@ namespace Priralin.PumpController.Views
 
             // Bar width in dp is floored to a multiple of 1/32 so that rounding never makes the
             // bars overflow.
-            var barWidthDp = dp((float)(Math.Floor((sideMargins - totalGapWidth) / items * widthMultiple) / widthMultiple));
-            var spacingDp = dp(roundedWidth);
+            var barWidthDp = DroidExtensions.dp((float)(Math.Floor((sideMargins - totalGapWidth) / items * widthMultiple) / widthMultiple));
+            var spacingDp = DroidExtensions.dp(roundedWidth);
 
             _barHolders = new FrameLayout[items];
             _backgroundBars = new IContainerView[items];
@@ -95,7 +94,7 @@ namespace Priralin.PumpController.Views
                 ClipToOutline = true
             };
 
-            mainLLayout.AddView(barsHolderHorizontal, -1, dp(BarHolderHeight()), config =>
+            mainLLayout.AddView(barsHolderHorizontal, -1, DroidExtensions.dp(BarHolderHeight()), config =>
             {
                 config.Weight = 1;
             });
@@ -107,7 +106,7 @@ namespace Priralin.PumpController.Views
             mainLLayout.AddView(labelHolderLL, -1, -2, config =>
             {
                 config.Weight = 1;
-                config.TopMargin = dp(1);
+                config.TopMargin = DroidExtensions.dp(1);
             });
 
 
@@ -119,14 +118,14 @@ namespace Priralin.PumpController.Views
 
                 // Each holder is twice the chart height plus 2 px, so a bar moved down by
                 // TranslationY stays inside its clipped holder.
-                barsHolderHorizontal.AddView(singleBarLayout, -2, (dp(BarHolderHeight()) + 1) * 2, config =>
+                barsHolderHorizontal.AddView(singleBarLayout, -2, (DroidExtensions.dp(BarHolderHeight()) + 1) * 2, config =>
                 {
                     config.Weight = 1;
                 });
 
                 _barHolders[hour] = singleBarLayout;
 
-                CreateView<IContainerView>(this, (IContainerView view) =>
+                this.CreateView<IContainerView>((IContainerView view) =>
                 {
                     view.BackgroundColour = BrandColour.DonutChart;
                     // Bar width is reduced by 24/23 of a gap and a right margin of one gap is
@@ -139,7 +138,7 @@ namespace Priralin.PumpController.Views
                     _backgroundBars[hour] = view;
                 });
 
-                CreateView<IContainerView>(this, view =>
+                this.CreateView<IContainerView>(view =>
                 {
                     view.BackgroundColour = BrandColour.Primary;
                     singleBarLayout.AddView(view.AsNative(), barWidthDp - (24 * spacingDp / 23), -1, config =>
@@ -152,7 +151,7 @@ namespace Priralin.PumpController.Views
 
                 if (hourly && hour % 6 == 0)
                 {
-                    CreateView<ILabel>(this, view =>
+                    this.CreateView<ILabel>(view =>
                     {
                         view.Text = BrandUtils.GetHourString(hour);
                         view.TextColour = BrandColour.MutedAccent;
@@ -165,7 +164,7 @@ namespace Priralin.PumpController.Views
                         labelHolderLL.AddView(view.AsNative(), -2, labelHeight, config =>
                         {
                             config.Weight = 1;
-                            config.SetMargins(0, 0, dp(4), 0);
+                            config.SetMargins(0, 0, DroidExtensions.dp(4), 0);
                         });
 
                         _timeLabels[hour / 6] = view;
@@ -173,7 +172,7 @@ namespace Priralin.PumpController.Views
                 } 
                 else if (hour % 24 == 0)
                 {
-                    CreateView<ILabel>(this, view =>
+                    this.CreateView<ILabel>(view =>
                     {
                         // Guards the 7-entry day name array; the label stays blank outside this
                         // range.
@@ -201,7 +200,7 @@ namespace Priralin.PumpController.Views
 
                 // Data bar moved down by (10 - value) tenths of the chart height; with value 10
                 // there is no offset, with value 0 it sits a full height below.
-                _dataBars[hour].AsNative().TranslationY = dp((10 - data[hour]) / 10.0f * BarHolderHeight());
+                _dataBars[hour].AsNative().TranslationY = DroidExtensions.dp((10 - data[hour]) / 10.0f * BarHolderHeight());
 
                 // A zero value also hides the bar, since a translated bar could still show at the
                 // edge.
@@ -213,7 +212,7 @@ namespace Priralin.PumpController.Views
 
             if (hourly)
             {
-                CreateView<ILabel>(this, view =>
+                this.CreateView<ILabel>(view =>
                 {
                     view.Text = BrandUtils.GetExtraHourString();
                     view.TextColour = BrandColour.MutedAccent;
@@ -235,12 +234,12 @@ namespace Priralin.PumpController.Views
 
         public static int ViewHeight()
         {
-            return ((int)dp(Constants.ScreenHeight) - ((int)CollectionView.ViewHeight() + Constants.PaddingHalved) - (XSegmentedControl.DefaultHeight + (2 * Constants.SideMargin)) - (DaysBar.DefaultHeight) - Constants.StatusBarHeight) / dp(1);
+            return ((int)DroidExtensions.dp(Constants.ScreenHeight) - ((int)CollectionView.ViewHeight() + Constants.PaddingHalved) - (XSegmentedControl.DefaultHeight + (2 * Constants.SideMargin)) - (DaysBar.DefaultHeight) - Constants.StatusBarHeight) / DroidExtensions.dp(1);
         }
 
         private static int BarHolderHeight()
         {
-            return (dp(ViewHeight()) - labelHeight - dp(10)) / (dp(1));
+            return (DroidExtensions.dp(ViewHeight()) - labelHeight - DroidExtensions.dp(10)) / (DroidExtensions.dp(1));
         }
 
         public void UpdateColumn(int column, int newSpeed)
@@ -248,7 +247,7 @@ namespace Priralin.PumpController.Views
             data[column] = newSpeed;
 
             // Pad out each bar heigh by 1 dp to fit the 2dp border when zero size
-            _dataBars[column].AsNative().TranslationY = dp((10 - data[column]) / 10.0f * BarHolderHeight()) + 2;
+            _dataBars[column].AsNative().TranslationY = DroidExtensions.dp((10 - data[column]) / 10.0f * BarHolderHeight()) + 2;
 
             if (data[column] == 0)
                 _dataBars[column].AsNative().Visibility = ViewStates.Invisible;

@@ -20,7 +20,7 @@ namespace Priralin.PumpController.Views
             // Square spinner sized to fit inside the button with a margin all round. For a 50dp
             // button this gives 50 - 10 = 40.
             var size = BigButton.DefaultHeight - (2 * margin);
-            AddView(spinner.AsNative(),
+            this.AddView(spinner.AsNative(),
                     size, size, 
                     (FrameLayout.LayoutParams config) => {
                         config.Gravity = GravityFlags.CenterVertical | GravityFlags.Left;

@@ -70,6 +70,14 @@ namespace WelbeBex.Xplat.UI.Droid
 		}
 
 		/// <summary>
+		/// Creates a view in the parent's context; the delegate runs before this returns.
+		/// </summary>
+		public static TView CreateView<TView>(this Android.Views.View parent, ViewConfigurationDelegate<TView> configurationDelegate = null) where TView : class, IView
+		{
+			return ViewFactory.CreateView(parent.Context, configurationDelegate);
+		}
+
+		/// <summary>
 		/// Returns the first match in depth-first child order, or null when no descendant matches.
 		/// </summary>
 		public static TView FindDescendant<TView>(this ViewGroup viewGroup) where TView : Android.Views.View

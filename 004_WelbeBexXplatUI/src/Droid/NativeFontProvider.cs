@@ -31,7 +31,7 @@ namespace WelbeBex.Xplat.UI.Droid
 			{
 				foreach (var file in Application.Context.Assets.List(directory))
 				{
-					var fileName = Path.GetFileNameWithoutExtension(file);
+					var fileName = System.IO.Path.GetFileNameWithoutExtension(file);
 					if (fileName == fontName)
 					{
 						try
@@ -62,7 +62,7 @@ namespace WelbeBex.Xplat.UI.Droid
 				else
 				{
 					// Falls back to the system regular font rather than returning null.
-					return SystemFont.Regular(size);
+					return SystemFont.Regular(size).Typeface;
 				}
 			}
 

@@ -563,7 +563,7 @@ namespace WelbeBex.Xplat.UI.Droid
 		/// them runs, since one may open a new alert and replace the stored alert. Each receives
 		/// the button index.
 		/// </summary>
-		private void Close(int button)
+		internal void Close(int button)
 		{
 			var handler = (button >= 0 ? buttons[button].Handler : null);
 			var closed = alert.Closed;

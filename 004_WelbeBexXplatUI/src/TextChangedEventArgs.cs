@@ -1,0 +1,8 @@
+namespace WelbeBex.Xplat.UI
+{
+	using System;
+
+	public class TextChangedEventArgs : EventArgs
+	{
+	}
+}
