@@ -33,7 +33,9 @@ namespace Priralin.PumpController
             // lookup.
             new Strings();
 
-            var logConfig = new LoggerConfiguration().MinimumLevel.Is((LogEventLevel)BuildConfig.GlobalMinLogLevel);
+            // Log drops events below its global level before they reach Serilog.
+            Log.GlobalMinimumLogLevel = (LogEventLevel)BuildConfig.GlobalMinLogLevel;
+            var logConfig = new LoggerConfiguration().MinimumLevel.Verbose();
             if (BuildConfig.LogDNALoggingEnabled)
             {
                 logConfig.WriteTo.DynamicLevel(writeTo => writeTo.LogDNA(BuildConfig.LogDNALoggingIngestionKey));

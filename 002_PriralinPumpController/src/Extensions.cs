@@ -43,7 +43,8 @@ namespace Priralin.PumpController
         /// </summary>
         public static void PrintBytes(this byte[] bytes, LogEventLevel level = LogEventLevel.Verbose)
         {
-            Serilog.Log.Write(level, BitConverter.ToString(bytes).Replace("-", " "));
+            if (level >= Log.GlobalMinimumLogLevel)
+                Serilog.Log.Write(level, BitConverter.ToString(bytes).Replace("-", " "));
         }
 
         public static T[] SubArray<T>(this T[] array, int index, int length)
