@@ -222,7 +222,7 @@ namespace BleStandIn
             if (read == null)
                 throw new InvalidOperationException("Characteristic does not support read.");
             await Request("read");
-            return Value = read();
+            return Value = (byte[])read().Clone();
         }
 
         public async Task<bool> WriteAsync(byte[] data, CancellationToken cancellationToken = default)
@@ -230,7 +230,7 @@ namespace BleStandIn
             if (write == null)
                 throw new InvalidOperationException("Characteristic does not support write.");
             await Request("write");
-            write(Value = data);
+            write(Value = (byte[])data.Clone());
             return true;
         }
 

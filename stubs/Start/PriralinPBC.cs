@@ -5,7 +5,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using BleStandIn;
 using Priralin.PumpController;
 
@@ -77,6 +79,36 @@ namespace Start
                 + $"clock: {Clock.ToString("ddd yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture)}, fault: {fault}\n"
                 + $"banks in use: {(inUse.Any() ? string.Join(" ", inUse) : "none")}\n"
                 + $"schedule: {(schedule.Any() ? string.Join(", ", schedule) : "none")}";
+        }
+
+        /// <summary>The pump keeps its state while the phone's app is not running: the start program saves it between runs.</summary>
+        public void Save(string file) => File.WriteAllText(file, JsonSerializer.Serialize(new Saved
+        {
+            Speeds = speeds.ToDictionary(s => s.Key.ToString(), s => s.Value), Paired = paired.ToList(), Mode = mode,
+            Banks = banks, ClockOffset = clockOffset.Ticks, Fault = fault,
+        }));
+
+        public static PriralinPBC Load(string file)
+        {
+            var pump = new PriralinPBC();
+            if (!File.Exists(file))
+                return pump;
+            var saved = JsonSerializer.Deserialize<Saved>(File.ReadAllText(file));
+            foreach (var s in saved.Speeds)
+                pump.speeds[Guid.Parse(s.Key)] = s.Value;
+            pump.paired.UnionWith(saved.Paired);
+            (pump.mode, pump.banks, pump.clockOffset, pump.fault) = (saved.Mode, saved.Banks, TimeSpan.FromTicks(saved.ClockOffset), saved.Fault);
+            return pump;
+        }
+
+        class Saved
+        {
+            public Dictionary<string, int> Speeds { get; set; }
+            public List<string> Paired { get; set; }
+            public byte Mode { get; set; }
+            public byte[][] Banks { get; set; }
+            public long ClockOffset { get; set; }
+            public int Fault { get; set; }
         }
 
         DateTime Clock => DateTime.Now + clockOffset;
