@@ -644,6 +644,12 @@ namespace Priralin.PumpController.Controllers
                  config.SetMargins(0, 0, DroidExtensions.dp(4), DroidExtensions.dp(2));
              });
 
+            View.AddView(this.fakePumpModeButton.AsNative(), ViewGroup.LayoutParams.WrapContent,
+             ViewGroup.LayoutParams.WrapContent, config =>
+             {
+                 config.Gravity = GravityFlags.Right | GravityFlags.Top;
+             });
+
             // A long press, not a tap, opens the demo mode toggle.
             fakePumpModeButton.LongClick += (sender, e) =>
             {
