@@ -31,7 +31,7 @@ namespace PriralinPumpController.Tests
             run.WaitFor("CONNECTED");
             Assert.Contains("SilensorPro Premium", run.Screen);
             Assert.Contains("SWITCH TO SCHEDULE MODE", run.Screen);
-            Assert.Contains("connected, pairing window open", run.Pump());
+            Assert.Contains("Bluetooth on, connected", run.Pump());
             Assert.Equal("00000000-0000-0000-0000-c098e5490001", run.Setting("PumpGuid"));
             Assert.Contains("(Analytics) pump_connect: connect_ble = success", run.Log());
         }

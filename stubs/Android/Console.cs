@@ -20,9 +20,9 @@ namespace AndroidStandIn
 	{
 		// The screen, one numbered line per visible view that shows something, in tree order (topmost last),
 		// then the toasts: "[1] Scan", "[2] switch External timer: on", "[3] more_button", "[4] list: 24 items",
-		// "toast: Permission granted". A view (or its parent) that is selected ends with " (selected)", a disabled one with " (disabled)".
+		// "toast: Permission granted". A view (or its parent) that is selected ends with " (selected)", a disabled button with " (disabled)".
 		public static string PrintScreen() => RunOnMain(() =>
-			string.Join(Environment.NewLine, Screen().Select((e, i) => $"[{i + 1}] {e.text}{(e.view.Selected || e.view.parent?.Selected == true ? " (selected)" : "")}{(e.view.Enabled ? "" : " (disabled)")}")
+			string.Join(Environment.NewLine, Screen().Select((e, i) => $"[{i + 1}] {e.text}{(e.view.Selected || e.view.parent?.Selected == true ? " (selected)" : "")}{(e.view.Enabled || !e.view.Clickable ? "" : " (disabled)")}")
 				.Concat(Toasts.Select(t => "toast: " + t))));
 
 		// A tap on the view numbered ("7" or "[7]") or showing the text (exact, case-insensitive, else a substring;
