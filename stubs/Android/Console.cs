@@ -25,6 +25,13 @@ namespace AndroidStandIn
 			string.Join(Environment.NewLine, Screen().Select((e, i) => $"[{i + 1}] {e.text}{(e.view.Selected || e.view.parent?.Selected == true ? " (selected)" : "")}{(e.view.Enabled || !e.view.Clickable ? "" : " (disabled)")}")
 				.Concat(Toasts.Select(t => "toast: " + t))));
 
+		// The pictures on the screen, each visible image by its asset's name in tree order: "pictures: title_logo, pump_vsd400_large".
+		public static string PrintPictures() => RunOnMain(() => "pictures: " + string.Join(", ", Pictures(CurrentActivity?.Window.DecorView)));
+
+		static IEnumerable<string> Pictures(View view) => view == null || view.Visibility != ViewStates.Visible ? Enumerable.Empty<string>()
+			: (view is ImageView i && i.bitmap?.assetName != null ? new[] { i.bitmap.assetName } : Enumerable.Empty<string>())
+				.Concat((view as ViewGroup)?.children.ToList().SelectMany(Pictures) ?? Enumerable.Empty<string>());
+
 		// A tap on the view numbered ("7" or "[7]") or showing the text (exact, case-insensitive, else a substring;
 		// the topmost wins). An image-only view (or one in a clickable parent) shows the name of its image's asset.
 		public static void Tap(string target) => Act(() => Touch(Find(target), false));

@@ -1,7 +1,7 @@
 // Stand-in for Plugin.BLE's Android implementation: the adapter, device, service and characteristic
 // working against simulated devices instead of a radio. Stand-in-only API (namespace BleStandIn,
 // which the app never names): Radio.BluetoothOn switches the phone's Bluetooth, SimulatedDevice is
-// a peripheral (its InRange puts it in range or takes it out), SimulatedCharacteristic.Notify sends
+// a peripheral (its InRange puts it in range or takes it out, Disconnect ends its connection), SimulatedCharacteristic.Notify sends
 // a notification. Events are raised on the thread that causes them; requests answer after
 // Radio.ResponseDelay on the caller's synchronization context.
 using System;
@@ -164,6 +164,9 @@ namespace BleStandIn
                     Radio.Ble.SimAdapter.Lose(this);
             }
         }
+
+        /// <summary>The device ends the connection itself (a clean disconnect from its side): DeviceDisconnected.</summary>
+        public Task Disconnect() => Radio.Ble.SimAdapter.DisconnectDeviceAsync(this);
 
         /// <summary>Adds a characteristic; a null read or write leaves out that property.</summary>
         public SimulatedCharacteristic Add(Guid service, Guid id, Func<byte[]> read, Action<byte[]> write = null, bool notify = false)

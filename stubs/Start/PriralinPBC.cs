@@ -31,7 +31,8 @@ namespace Start
         TimeSpan clockOffset;
         int fault;
 
-        public PriralinPBC() : base("PriralinPBC", "C0:98:E5:49:00:01")
+        /// <summary>Without faultNotify its ActiveFaultStatus cannot notify (the app then polls it).</summary>
+        public PriralinPBC(bool faultNotify = true) : base("PriralinPBC", "C0:98:E5:49:00:01")
         {
             var status = PriralinUUID.ServiceStatusInformation;
             Add(status, PriralinUUID.VersionInfo, () => new byte[] { 1, 0, 0, 3 });
@@ -40,7 +41,7 @@ namespace Start
             Add(status, PriralinUUID.TimeSet, () => time.Reverse().ToArray(), SetTime);
             var control = PriralinUUID.ServicePumpControl;
             Add(control, PriralinUUID.SerialNumber, () => BE(1234, 4));
-            faultStatus = Add(control, PriralinUUID.ActiveFaultStatus, () => BE(fault, 2), null, true);
+            faultStatus = Add(control, PriralinUUID.ActiveFaultStatus, () => BE(fault, 2), null, faultNotify);
             Add(control, PriralinUUID.DialEquivalentSpeed, () => BE(Running(), 2));
             Add(control, PriralinUUID.PumpTypeFromModBus, () => BE(400, 2));
             foreach (var id in speeds.Keys.ToList())
@@ -88,9 +89,9 @@ namespace Start
             Banks = banks, ClockOffset = clockOffset.Ticks, Fault = fault,
         }));
 
-        public static PriralinPBC Load(string file)
+        public static PriralinPBC Load(string file, bool faultNotify = true)
         {
-            var pump = new PriralinPBC();
+            var pump = new PriralinPBC(faultNotify);
             if (!File.Exists(file))
                 return pump;
             var saved = JsonSerializer.Deserialize<Saved>(File.ReadAllText(file));

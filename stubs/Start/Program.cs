@@ -2,7 +2,7 @@
 // Application class and its MainLauncher activity on the Android stand-in, with the simulated
 // PriralinPBC pump in range, prints the screen, then reads the user's actions from standard input
 // and prints the screen after each (a blank line ends each print).
-//   Start [data-folder] [--refuse-location] [--bluetooth-off]
+//   Start [data-folder] [--refuse-location] [--bluetooth-off] [--no-fault-notify]
 // The data folder (default ./data) holds the app's settings and log, and the pump's state.
 using System;
 using System.Globalization;
@@ -20,7 +20,7 @@ namespace Start
     public static class Program
     {
         const string Help = "commands: tap <text|number>, hold <text|number>, item <position>, slide <text|number> <lower|upper> <value>, "
-            + "back, wait <seconds>, screen, bluetooth <on|off>, pump <in|out>, pairing <open|closed>, fault <code>, pump, quit";
+            + "back, wait <seconds>, screen, pictures, bluetooth <on|off>, pump <in|out|disconnects>, pairing <open|closed>, fault <code>, pump, quit";
 
         static void Main(string[] args)
         {
@@ -36,7 +36,7 @@ namespace Start
             Radio.BluetoothOn = !options.Contains("--bluetooth-off");
             // The pump keeps its state between runs (pump.json in the data folder).
             var pumpFile = Path.Combine(Device.DataFolder, "pump.json");
-            var pump = PriralinPBC.Load(pumpFile);
+            var pump = PriralinPBC.Load(pumpFile, !options.Contains("--no-fault-notify"));
             pump.InRange = true;
             // Android reads the application and the launcher activity from the app's manifest.
             var types = Assembly.Load("PriralinPumpController").GetTypes();
@@ -89,10 +89,12 @@ namespace Start
                     Device.WaitIdle();
                     break;
                 case "screen": Device.WaitIdle(); break;
+                case "pictures": Device.WaitIdle(); Console.WriteLine(Device.PrintPictures()); break;
                 // The adapter's state changes arrive on the main thread (a broadcast), the pump's
                 // own events on a Bluetooth thread.
                 case "bluetooth": Device.RunOnMain(() => Radio.BluetoothOn = Switch(rest, "on", "off")); Device.WaitIdle(); break;
                 case "pump" when rest.Length == 0: Console.WriteLine(pump.Dump()); break;
+                case "pump" when rest == "disconnects": Task.Run(pump.Disconnect).Wait(); Device.WaitIdle(); break;
                 case "pump": Task.Run(() => pump.InRange = Switch(rest, "in", "out")).Wait(); Device.WaitIdle(); break;
                 case "pairing": pump.PairingWindowOpen = Switch(rest, "open", "closed"); break;
                 case "fault": Task.Run(() => pump.InjectFault(int.Parse(rest))).Wait(); Device.WaitIdle(); break;

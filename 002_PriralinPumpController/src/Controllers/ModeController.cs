@@ -284,6 +284,8 @@ namespace Priralin.PumpController.Controllers
         /// </summary>
         private void DisplayErrors()
         {
+            // The errors stay in PumpSettings: shown once, they stay shown when the screen appears again.
+            if (_faultControllerShown) return;
 
             Log.Verbose($"(ModeController) PumpSettings.MotorFault = {PumpSettings.MotorFaultFound}");
 
