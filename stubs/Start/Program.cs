@@ -105,10 +105,17 @@ namespace Start
         static bool Switch(string word, string yes, string no) =>
             word == yes ? true : word == no ? false : throw new ArgumentException($"say {yes} or {no}");
 
+        static int intentsShown;
+
         static void Print(Exception error)
         {
             if (error != null)
                 Console.WriteLine("error: " + error.Message);
+            // What the app started on the phone (e.g. the browser), once each.
+            var intents = Device.Intents;
+            foreach (var intent in intents.Skip(intentsShown))
+                Console.WriteLine("started: " + intent);
+            intentsShown = intents.Count;
             Console.WriteLine(Device.CurrentActivity == null ? "(the app is closed)" : Device.PrintScreen());
             Console.WriteLine();
         }
