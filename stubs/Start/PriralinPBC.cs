@@ -66,6 +66,9 @@ namespace Start
                 faultStatus.Notify(BE(code, 2));
         }
 
+        /// <summary>Sets the pump's clock off the host's local time by the offset ([-][d.]hh:mm).</summary>
+        public void SetClock(TimeSpan offset) => clockOffset = offset;
+
         /// <summary>The pump's state for the device console.</summary>
         public string Dump()
         {

@@ -20,7 +20,7 @@ namespace Start
     public static class Program
     {
         const string Help = "commands: tap <text|number>, hold <text|number>, item <position>, slide <text|number> <lower|upper> <value>, "
-            + "back, wait <seconds>, screen, pictures, bluetooth <on|off>, pump <in|out|disconnects>, pairing <open|closed>, fault <code>, pump, quit";
+            + "back, wait <seconds>, screen, pictures, bluetooth <on|off>, pump <in|out|disconnects>, pairing <open|closed>, fault <code>, clock <offset>, pump, quit";
 
         static void Main(string[] args)
         {
@@ -98,6 +98,7 @@ namespace Start
                 case "pump": Task.Run(() => pump.InRange = Switch(rest, "in", "out")).Wait(); Device.WaitIdle(); break;
                 case "pairing": pump.PairingWindowOpen = Switch(rest, "open", "closed"); break;
                 case "fault": Task.Run(() => pump.InjectFault(int.Parse(rest))).Wait(); Device.WaitIdle(); break;
+                case "clock": pump.SetClock(TimeSpan.Parse(rest, CultureInfo.InvariantCulture)); break;
                 default: throw new ArgumentException(Help);
             }
         }

@@ -426,6 +426,9 @@ namespace Priralin.PumpController.Models
                 }
             }
 
+            // Stop spamming the pump and perform the schedule calulation locally, before ScheduleChanged shows it
+            PumpSettings.CurrentSpeed = CalculateScheduledSpeedForCurrentTime();
+
             if(writeSuccess){
                                      
                 App.Instance.SendAnalytics("pump_schedule", "schedule_transfer", "success");
@@ -450,9 +453,6 @@ namespace Priralin.PumpController.Models
             // Whether we wrote a new schedule or not reset the mode back to Schedule
             await PumpCharacteristic.WritePumpModeAsync(PumpSettings.PumpMode.Schedule);
 
-            // Stop spamming the pump and perform the schedule calulation locally
-            PumpSettings.CurrentSpeed = CalculateScheduledSpeedForCurrentTime();
-            
             return writeSuccess;
         }
 
@@ -1064,8 +1064,7 @@ namespace Priralin.PumpController.Models
             } catch (ArgumentOutOfRangeException e){
                  
                 // One hour is used as a marker. It exceeds the 10-minute limit, so
-                // SetPumpTimeIfNotSetAsync always writes the clock, and it is also the value that
-                // method tests before measuring again.
+                // SetPumpTimeIfNotSetAsync always writes the clock.
                 TimeDifference_Pump2Phone = new TimeSpan(0,1,0,0);
 
                 Log.Warning($"Pump Time has probably not been set. Setting time difference between pump & phone to 1 hour. {e.Message}");
@@ -1105,9 +1104,8 @@ namespace Priralin.PumpController.Models
 
                 writeSuccess = await PumpCharacteristic.SetPumpDateTimeAsync();
 
-                // Only the one-hour marker is re-measured. After any other write, the stored
-                // difference is still the one measured before the clock was set.
-                if(TimeDifference_Pump2Phone == new TimeSpan(0,1,0,0)){
+                // Once the clock is written the difference is measured again.
+                if(writeSuccess){
                     
                     // re-measure the time differential
                     await DetermineTimeDifference_Pump2PhoneAsync();
