@@ -140,7 +140,7 @@ namespace PriralinPumpController.Tests
             }
             using var run = new AppRun(data);
             // The pump's clock a day and some minutes behind: yesterday, in the hour before this one.
-            run.Do($"clock -1.00:{DateTime.Now.Minute + 1:00}");
+            run.Do($"clock -{TimeSpan.FromDays(1) + TimeSpan.FromMinutes(DateTime.Now.Minute + 1):d\\.hh\\:mm}");
             run.Do("tap SCAN");
             run.WaitFor("SWITCH TO MANUAL MODE");
             var clock = DateTime.ParseExact(Regex.Match(run.Pump(), @"clock: \w+ ([\d-]+ [\d:]+)").Groups[1].Value, "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
@@ -153,7 +153,8 @@ namespace PriralinPumpController.Tests
         public void PumpClockWithinTenMinutesOfThePhonesIsLeftAlone()
         {
             using var run = new AppRun();
-            run.Do("clock -00:05");
+            // Five minutes off on the same weekday: behind, or ahead in the day's first hour.
+            run.Do(DateTime.Now.Hour == 0 ? "clock 00:05" : "clock -00:05");
             run.Connect();
             run.Do("tap SWITCH TO SCHEDULE MODE");
             run.WaitFor("SWITCH TO MANUAL MODE");
