@@ -12,9 +12,7 @@ namespace PriralinPumpController.Tests
             Assert.Contains("Tap Enable Demo Mode to use the app", run.Do("hold Long press"));
             run.Do("tap Enable Demo Mode");
             Assert.Equal("True", run.Setting("FakePumpModeEnabled"));
-            run.Do("tap SCAN");
-            run.WaitFor("external timer");
-            run.Do("tap No");
+            run.Connect();
             Assert.Contains("ProMaster Premium VSD400", run.Screen);
             Assert.Contains("SWITCH TO SCHEDULE MODE", run.Screen);
             Assert.Contains("in range, Bluetooth on, disconnected", run.Pump());
