@@ -22,6 +22,17 @@ namespace PriralinPumpController.Tests
         }
 
         [Fact]
+        public void LocationRefusedBeforeIsExplainedWhenTheAppAsksAgain()
+        {
+            string data;
+            using (var first = new AppRun(null, "--refuse-location"))
+                data = first.DataFolder;
+            using var run = new AppRun(data);
+            Assert.Contains("toast: Location access is needed to scan for nearby bluetooth devices.", run.Screen);
+            Assert.Contains("toast: Permission granted", run.Screen);
+        }
+
+        [Fact]
         public void ScanFindsConnectsAndOpensTheModeScreen()
         {
             using var run = new AppRun();
@@ -48,6 +59,7 @@ namespace PriralinPumpController.Tests
                 first.WaitFor("SWITCH TO MANUAL MODE");
             }
             using var run = new AppRun(data);
+            Assert.DoesNotContain("Permission granted", run.Screen);
             run.Do("tap SCAN");
             run.WaitFor("SWITCH TO MANUAL MODE");
             Assert.Contains("DAILY CYCLE", run.Screen);

@@ -2,6 +2,7 @@
 // Android.Support.V4.Content, Android.Support.V7.App; called members only, with the activity lifecycle that
 // AndroidStandIn.Device drives.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Content.PM;
@@ -96,17 +97,21 @@ namespace Android.Support.V4.App
 			void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults);
 		}
 
-		// The device's user answers as Device.UserGrantsPermissions says; the answer comes back on the main thread.
+		// The device's user answers as Device.UserGrantsPermissions says, and the device keeps the answer; it comes
+		// back on the main thread.
 		public static void RequestPermissions(Android.App.Activity activity, string[] permissions, int requestCode)
 		{
 			var results = permissions.Select(p => Device.UserGrantsPermissions ? Permission.Granted : Permission.Denied).ToArray();
-			lock (Device.DeniedPermissions)
-				foreach (var p in permissions)
-					if (Device.UserGrantsPermissions) Device.DeniedPermissions.Remove(p); else Device.DeniedPermissions.Add(p);
+			var answers = Device.PermissionAnswers;
+			foreach (var p in permissions)
+				answers[p] = Device.UserGrantsPermissions;
+			Device.PermissionAnswers = answers;
 			MainThread.Post(() => activity.OnRequestPermissionsResult(requestCode, permissions, results), 0);
 		}
 
-		public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission) => false;
+		// True for a permission the user has refused, so the app explains why it asks again.
+		public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission) =>
+			Device.PermissionAnswers.TryGetValue(permission, out var granted) && !granted;
 	}
 }
 
@@ -116,7 +121,8 @@ namespace Android.Support.V4.Content
 	{
 		public static Permission CheckSelfPermission(Context context, string permission)
 		{
-			lock (Device.DeniedPermissions) return Device.DeniedPermissions.Contains(permission) ? Permission.Denied : Permission.Granted;
+			lock (Device.DeniedPermissions)
+				return Device.DeniedPermissions.Contains(permission) && !Device.PermissionAnswers.GetValueOrDefault(permission) ? Permission.Denied : Permission.Granted;
 		}
 	}
 }

@@ -7,6 +7,7 @@ using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Android.App;
@@ -27,10 +28,22 @@ namespace AndroidStandIn
 		public static string AssetsFolder { get; set; } = Path.Combine(AppContext.BaseDirectory, "Assets");
 		// Java.Util.Locale.Default, as "ll_CC".
 		public static string Locale { get; set; } = "en_US";
-		// Permissions ContextCompat.CheckSelfPermission answers Denied for; all others are Granted.
+		// Permissions ContextCompat.CheckSelfPermission answers Denied for until the user has granted them; all
+		// others are Granted.
 		public static ISet<string> DeniedPermissions { get; } = new HashSet<string>();
 		// How the user answers ActivityCompat.RequestPermissions.
 		public static bool UserGrantsPermissions { get; set; } = true;
+		// What the user answered for each permission (true: granted), kept in permissions.json in the data folder as
+		// a phone keeps it between starts; a new data folder is a fresh install, with nothing answered yet.
+		internal static Dictionary<string, bool> PermissionAnswers
+		{
+			get
+			{
+				var file = Path.Combine(DataFolder, "permissions.json");
+				return File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, bool>>(File.ReadAllText(file)) : new Dictionary<string, bool>();
+			}
+			set => File.WriteAllText(Path.Combine(DataFolder, "permissions.json"), JsonSerializer.Serialize(value));
+		}
 		// The resumed activity; null before Launch and once it has finished.
 		public static Activity CurrentActivity { get; internal set; }
 

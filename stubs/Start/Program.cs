@@ -27,8 +27,8 @@ namespace Start
             var options = args.Where(a => a.StartsWith("--")).ToList();
             Device.DataFolder = Path.GetFullPath(args.Except(options).FirstOrDefault() ?? "data");
             Directory.CreateDirectory(Device.DataFolder);
-            // As on a fresh install, location is not granted until the app asks; the user grants it
-            // unless told to refuse.
+            // Location is granted only once the user grants it when the app asks, and the device keeps
+            // the answer in the data folder; the user grants it unless told to refuse.
             Device.DeniedPermissions.Add(Android.Manifest.Permission.AccessFineLocation);
             Device.UserGrantsPermissions = !options.Contains("--refuse-location");
 
