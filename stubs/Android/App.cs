@@ -121,8 +121,7 @@ namespace Android.Support.V4.Content
 	{
 		public static Permission CheckSelfPermission(Context context, string permission)
 		{
-			lock (Device.DeniedPermissions)
-				return Device.DeniedPermissions.Contains(permission) && !Device.PermissionAnswers.GetValueOrDefault(permission) ? Permission.Denied : Permission.Granted;
+			return Device.DeniedPermissions.Contains(permission) && !Device.PermissionAnswers.GetValueOrDefault(permission) ? Permission.Denied : Permission.Granted;
 		}
 	}
 }

@@ -37,13 +37,10 @@ namespace AndroidStandIn
 		// a phone keeps it between starts; a new data folder is a fresh install, with nothing answered yet.
 		internal static Dictionary<string, bool> PermissionAnswers
 		{
-			get
-			{
-				var file = Path.Combine(DataFolder, "permissions.json");
-				return File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, bool>>(File.ReadAllText(file)) : new Dictionary<string, bool>();
-			}
-			set => File.WriteAllText(Path.Combine(DataFolder, "permissions.json"), JsonSerializer.Serialize(value));
+			get => File.Exists(PermissionsFile) ? JsonSerializer.Deserialize<Dictionary<string, bool>>(File.ReadAllText(PermissionsFile)) : new Dictionary<string, bool>();
+			set => File.WriteAllText(PermissionsFile, JsonSerializer.Serialize(value));
 		}
+		static string PermissionsFile => Path.Combine(DataFolder, "permissions.json");
 		// The resumed activity; null before Launch and once it has finished.
 		public static Activity CurrentActivity { get; internal set; }
 
