@@ -38,7 +38,8 @@ namespace PriralinPumpController.Tests
         [Fact]
         public void ForgettingThePumpResetsEveryPerPumpValue()
         {
-            Settings.PumpGuid = Guid.NewGuid();
+            var pump = Guid.NewGuid();
+            Settings.PumpGuid = pump;
             Settings.MinSpeed = 2;
             Settings.MinSpeedSet = true;
             Settings.MaxBackwashSpeed = 9;
@@ -69,6 +70,12 @@ namespace PriralinPumpController.Tests
             Assert.Equal(Priralin.PumpController.Models.Schedule.ScheduleMode.Day, Settings.ScheduleMode);
             // The phone's own id is not per pump.
             Assert.Equal(appId, Settings.AppUniqueId);
+
+            // Found again, and reset as a connect resets a pump it did not know, it keeps its minimum speed.
+            Settings.PumpGuid = pump;
+            Settings.ResetSettingsForUnknownPump();
+            Assert.Equal(2, Settings.MinSpeed);
+            Assert.Equal(new Dictionary<Guid, int> { [pump] = 2 }, Settings.KnownPumpsAndMinSpeeds);
         }
     }
 }

@@ -52,9 +52,8 @@ namespace Priralin.PumpController
                 return null;
             }
             set {
-                // A null id means no pump. Per-pump values are cleared first, while PumpGuid still
-                // holds the old id, so MinSpeed = 0 is also written into that pump's
-                // KnownPumpsAndMinSpeeds entry.
+                // A null id means no pump. Per-pump values are cleared first; the old pump's entry in
+                // KnownPumpsAndMinSpeeds is kept, for when it connects again.
                 if (value == null) {
                     // Pump disconnected?
                     Log.Debug("## Setting pump Guid null ##");
@@ -399,7 +398,9 @@ namespace Priralin.PumpController
         public static void ResetSettingsForUnknownPump ()
         {
             Log.Debug("(Settings) Resetting Settings for Known Pump");
-            MinSpeed = 0;
+            // Only the cached minimum is cleared, so MinSpeed reads 0, or the speed remembered for
+            // this pump in KnownPumpsAndMinSpeeds.
+            SettingsStore.SetInt("MinSpeed", null);
             MinSpeedSet = false;
             MaxBackwashSpeed = 0;
             MinBackwashSpeed = 0;
