@@ -77,5 +77,20 @@ namespace PriralinPumpController.Tests
             Assert.Equal(2, Settings.MinSpeed);
             Assert.Equal(new Dictionary<Guid, int> { [pump] = 2 }, Settings.KnownPumpsAndMinSpeeds);
         }
+
+        [Fact]
+        public void FlowUnitsTellTheirListenersAndTheLogLevelOverrideCanBeCleared()
+        {
+            var told = new List<bool>();
+            EventHandler<FlowUnitsChangedEventArgs> listener = (sender, e) => told.Add(e.UnitsChanged);
+            Settings.Instance.FlowUnitsChanged += listener;
+            Settings.FlowUnits = PumpSettings.FlowUnits.CubicMetresPerHour;
+            Settings.Instance.FlowUnitsChanged -= listener;
+            Assert.Equal(new[] { true }, told);
+
+            Settings.LogDNALevelOverride = Serilog.Events.LogEventLevel.Debug;
+            Settings.LogDNALevelOverride = null;
+            Assert.Null(Settings.LogDNALevelOverride);
+        }
     }
 }

@@ -252,6 +252,7 @@ namespace Priralin.PumpController
             set
             {
                 SettingsStore.SetInt("FlowUnits", (int?)value);
+                Instance.FlowUnitsChanged?.Invoke(Instance, new FlowUnitsChangedEventArgs(true));
             }
         }
 
@@ -358,9 +359,8 @@ namespace Priralin.PumpController
         public static LogEventLevel? LogDNALevelOverride
         {
             get { return (LogEventLevel?)SettingsStore.GetInt("LogLevelOverride", null); }
-            // The cast to int throws InvalidOperationException when value is null, so this cannot
-            // clear the override.
-            set { SettingsStore.SetInt("LogLevelOverride", (int)value); }
+            // A null value clears the override.
+            set { SettingsStore.SetInt("LogLevelOverride", (int?)value); }
         }
 
         public static int CaughtExceptions
