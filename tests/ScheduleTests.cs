@@ -79,5 +79,16 @@ namespace PriralinPumpController.Tests
             Assert.Equal(Bank(0, 0, 8, 60, 3), schedule.NewByteData[0]);
             Assert.All(Enumerable.Range(1, 19), b => Assert.Equal(Bank(b), schedule.NewByteData[b]));
         }
+
+        [Fact]
+        public void TheScheduledSpeedIsTheOneAtThePumpsTime()
+        {
+            var schedule = Read(Enumerable.Range(0, 20).Select(b => b == 0 ? Bank(0, 0, 2, 3000, 5, 3060, 7) : Bank(b)).ToArray());
+
+            // The pump's clock hours behind or ahead of the phone's, at Tue 02:30 (inside the speed-5 hour, so a minute ticking over changes nothing).
+            schedule.TimeDifference_Pump2Phone = System.TimeSpan.FromMinutes(schedule.LocalMinutesSinceSunday() - 3030);
+
+            Assert.Equal(5, schedule.CalculateScheduledSpeedForCurrentTime());
+        }
     }
 }

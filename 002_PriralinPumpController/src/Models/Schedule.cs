@@ -934,8 +934,9 @@ namespace Priralin.PumpController.Models
             
             var currentSpeed = 0;
 
-            // The difference is stored as phone minus pump, so it is subtracted here.
-            var currentWeekMinutes = LocalMinutesSinceSunday() - TimeDifference_Pump2Phone.Minutes;
+            // The difference is stored as phone minus pump, so it is subtracted here, in whole
+            // minutes.
+            var currentWeekMinutes = LocalMinutesSinceSunday() - (int)TimeDifference_Pump2Phone.TotalMinutes;
 
             var scheduleCalc = useNewSchedule ? NewSchedule : OriginalSchedule;
 
