@@ -90,5 +90,19 @@ namespace PriralinPumpController.Tests
 
             Assert.Equal(5, schedule.CalculateScheduledSpeedForCurrentTime());
         }
+
+        [Fact]
+        public void RemovingRepeatsKeepsTheLastRepeatInTimeOrder()
+        {
+            var schedule = Read(Enumerable.Range(0, 20).Select(b => b == 0 ? Bank(0, 120, 4, 180, 4, 600, 3) : Bank(b)).ToArray());
+            // Added hours go to the end of the list.
+            schedule.UpdateSchedule(0, 2);
+            schedule.UpdateSchedule(60, 2);
+            schedule.UpdateSchedule(660, 3);
+
+            schedule.RemoveNoSpeedChangeEntries();
+
+            Assert.Equal(new List<(int, int)> { (0, 2), (120, 4), (180, 4), (600, 3), (660, 3) }, Entries(schedule.NewSchedule));
+        }
     }
 }

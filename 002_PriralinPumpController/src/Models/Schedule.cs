@@ -624,7 +624,7 @@ namespace Priralin.PumpController.Models
             }
 
             // Sort
-            removeItems.OrderBy(item=>item.MinutesSinceStartOfWeek);
+            removeItems = removeItems.OrderBy(item=>item.MinutesSinceStartOfWeek).ToList();
 
             // leave the last repeats in so we have the full week schedule
             if(removeItems.Count > 0){
@@ -643,7 +643,7 @@ namespace Priralin.PumpController.Models
             cloneSchedule = prioritySchedule.Except(removeItems).ToList();
 
             // Sort
-            cloneSchedule.OrderBy(item => item.MinutesSinceStartOfWeek);
+            cloneSchedule = cloneSchedule.OrderBy(item => item.MinutesSinceStartOfWeek).ToList();
 
             var maxPos = cloneSchedule.Count;
 
