@@ -564,7 +564,7 @@ namespace Priralin.PumpController.Models
                             // Add to the list
                             returnList.Add(newEntry);
 
-                            Log.Verbose($"Schedule Item Added: {(Day)((int)(newEntry.MinutesSinceStartOfWeek / 1440 + 0.5)),-9} {Math.Ceiling((newEntry.MinutesSinceStartOfWeek % 1440) / 60.0):00}:{Math.Ceiling((newEntry.MinutesSinceStartOfWeek % 1440) % 60.0):00}, speed: {newEntry.Speed,2:#0} (weekMinutes: {newEntry.MinutesSinceStartOfWeek})");
+                            Log.Verbose($"Schedule Item Added: {(Day)((int)(newEntry.MinutesSinceStartOfWeek / 1440 + 0.5)),-9} {Math.Floor((newEntry.MinutesSinceStartOfWeek % 1440) / 60.0):00}:{Math.Ceiling((newEntry.MinutesSinceStartOfWeek % 1440) % 60.0):00}, speed: {newEntry.Speed,2:#0} (weekMinutes: {newEntry.MinutesSinceStartOfWeek})");
                         }
                     }
                 }

@@ -17,9 +17,8 @@ namespace Priralin.PumpController.Models
             // Adding 0.5 to an integer division result has no effect, because the cast truncates;
             // for example 2000 minutes gives day 1.
             this.DayIndex = (int)(weekMinutes / 1440 + 0.5);
-            // Rounds hours up, so 2000 minutes (560 into the day, 9h20m) gives HourIndex 10, not
-            // 9.
-            this.HourIndex = (int)(Math.Ceiling(weekMinutes % 1440 / 60.0));
+            // Rounds hours down, so 2000 minutes (560 into the day, 9h20m) gives HourIndex 9.
+            this.HourIndex = (int)(Math.Floor(weekMinutes % 1440 / 60.0));
             // Gives the minute within the hour; Ceiling does nothing because the value is already
             // whole. For example 2000 minutes gives 20.
             this.MinuteIndex = (int)(Math.Ceiling(weekMinutes % 1440 % 60.0));
