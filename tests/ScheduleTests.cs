@@ -104,5 +104,15 @@ namespace PriralinPumpController.Tests
 
             Assert.Equal(new List<(int, int)> { (0, 2), (120, 4), (180, 4), (600, 3), (660, 3) }, Entries(schedule.NewSchedule));
         }
+
+        [Fact]
+        public void ABankReadShortIsPaddedWithBlanksAfterItsLastWholeEntry()
+        {
+            var banks = Enumerable.Range(0, 20).Select(b => Bank(b)).ToArray();
+            // Mon 06:00 speed 7 and Mon 16:00 speed 9, and no more.
+            banks[0] = Bank(0, 1800, 7, 2400, 9).Take(8).ToArray();
+
+            Assert.Equal(Bank(0, 1800, 7, 2400, 9), Read(banks).NewByteData[0]);
+        }
     }
 }

@@ -256,11 +256,15 @@ namespace Priralin.PumpController.Models
                     { 
                     }
 
+                    // Pos counted the triplet bytes after the 2-byte header; step back over the
+                    // header, so the copy ends and the blanks start on a triplet boundary.
+                    Pos += 2;
+
                     for (int lp = 0; lp < Pos; lp++)
                     {
                         NewStore[lp] = inData[bank][lp];
                     }
-                    for (; Pos < 53; Pos += 3) // If need be step through the data or create a blank array
+                    for (; Pos < 54; Pos += 3) // If need be step through the data or create a blank array
                     {
                         NewStore[Pos] = 0xFF;
                         NewStore[Pos + 1] = 0xFF;
