@@ -870,7 +870,7 @@ namespace Priralin.PumpController.Models
             // Ensure the List is initialised
             if(NewSchedule.Any() == false){
                 
-                NewSchedule = new List<ScheduleItem>(OriginalSchedule);
+                NewSchedule = OriginalSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
             }
 
             // Check whether the schedule already exists at that timeslot and update if it does
