@@ -90,5 +90,13 @@ namespace PriralinPumpController.Tests
             // Saturday 15/6/2024 10:30:05: [century flag, year, day, month] then [second, minute, hour, weekday].
             Assert.Equal(new[] { (PriralinUUID.DateSet, new byte[] { 1, 24, 15, 6 }), (PriralinUUID.TimeSet, new byte[] { 5, 30, 10, 6 }) }, writes);
         }
+
+        [Fact]
+        public async Task ScheduleBanksOfAPumpWithoutTheSchedulerServiceReadBlankAndFailToWrite()
+        {
+            await Connect(false, (PriralinUUID.ServicePumpControl, PriralinUUID.WiFiControlSpeed, new byte[] { 0, 0 }));
+            Assert.Equal(Enumerable.Repeat((byte)0xFF, 56), await PumpSchedule.GetOneScheduleDataBankAsync(0));
+            Assert.False(await PumpSchedule.WriteDataToBankAsync(0, new byte[54]));
+        }
     }
 }

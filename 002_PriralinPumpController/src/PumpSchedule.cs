@@ -60,6 +60,7 @@ namespace Priralin.PumpController
       if (service == null)
       {
         Log.Warning("AutoScheduler Service, Null Ref!");
+        return scheduleData;
       }
 
       ICharacteristic bankChar = await service.GetCharacteristicAsync(PriralinUUID.ScheduleBankSelect);
@@ -124,6 +125,10 @@ namespace Priralin.PumpController
       }
 
       IService service = await BluetoothManager.Instance.Pump.GetServiceAsync(PriralinUUID.ServiceAutoScheduler, CancellationToken.None);
+      if (service == null)
+      {
+        return false;
+      }
       ICharacteristic bankChar = await service.GetCharacteristicAsync(PriralinUUID.ScheduleBankSelect);
       ICharacteristic dataChar = await service.GetCharacteristicAsync(PriralinUUID.ScheduleData);
 
