@@ -81,8 +81,9 @@ namespace Priralin.PumpController
           // Hold off on sending new commands before read from pump is complete
           await Task.Delay(40);
 
-          // Read schedule data
-          scheduleData = await dataChar.ReadAsync();
+          // Read schedule data; after a failed bank select the data is another bank's, so the
+          // attempt counts as a failed read
+          scheduleData = dt ? await dataChar.ReadAsync() : checkData;
 
           // If we read back data that is different from empty data, break loop and return schedule
           if (!scheduleData.SequenceEqual(checkData))
