@@ -99,6 +99,7 @@ namespace Priralin.PumpController
                     {
                         case 1:
                             var dce = (DeviceConnectionException)e;
+                            var knownPumpGuid = Settings.PumpGuid;
                             Settings.PumpGuid = null;
                             Log.Info(String.Format("(BluetoothManager) - ScanForPriralin: Could not connect to previously known device: {0}", dce.Message));
 
@@ -114,11 +115,10 @@ namespace Priralin.PumpController
                                     var parameters = new ConnectParameters(forceBleTransport: true);
                                     Semaphore = new SemaphoreSlim(0, 1);
                                     Log.Debug("Trying Connect to known Device again");
-                                    // Settings.PumpGuid was set to null just above, so this cast
-                                    // runs on a null value unless a handler has stored a GUID in
-                                    // between; any exception here ends in the catch below, which
-                                    // disconnects and clears the GUID.
-                                    Pump = await Current.Adapter.ConnectToKnownDeviceAsync((Guid)Settings.PumpGuid, parameters, cts.Token);
+                                    // Settings.PumpGuid was set to null just above, so the retry
+                                    // uses the GUID kept before; any exception here ends in the
+                                    // catch below, which disconnects and clears the GUID.
+                                    Pump = await Current.Adapter.ConnectToKnownDeviceAsync((Guid)knownPumpGuid, parameters, cts.Token);
                                     await Semaphore.WaitAsync();
                                     await Task.Delay(100);
                                     Log.Debug($"Connected? {IsConnected} {(IsConnected ? "" : " Trying Scan")}");
