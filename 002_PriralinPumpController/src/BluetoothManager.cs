@@ -298,9 +298,9 @@ namespace Priralin.PumpController
         }
 
         /// <summary>
-        /// Releases the waiting scan only if the count is above zero; with a fresh semaphore the
-        /// count is 0, so no release happens here. The closing throw runs inside an event handler,
-        /// not in the awaiting caller.
+        /// Releases the waiting scan while the count is zero, so the wait does not outlast the
+        /// scan. The closing throw reaches the caller of StartScanningForDevicesAsync, which raises
+        /// this event.
         /// </summary>
         private void BLETimeoutHandler(object sender, EventArgs a)
         {
@@ -312,7 +312,7 @@ namespace Priralin.PumpController
                 Pump.Dispose();
             try
             {
-                if (Semaphore.CurrentCount > 0)
+                if (Semaphore.CurrentCount == 0)
                     Semaphore.Release();
             }
             catch (SemaphoreFullException se)
