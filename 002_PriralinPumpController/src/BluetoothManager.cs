@@ -200,9 +200,9 @@ namespace Priralin.PumpController
             Semaphore = new SemaphoreSlim(0, 1);
             await Current.Adapter.StartScanningForDevicesAsync();
             await Semaphore.WaitAsync();
-            // Pump is read right after the wait, so this needs Pump to be non-null; a first-ever
-            // scan that finds nothing leaves it null.
-            if (Settings.PumpGuid == null || Settings.PumpGuid != Pump.Id)
+            // The pump is recorded only when it connected; a failed connect in the discovery
+            // handler also ends the wait, with the pump not connected.
+            if (IsConnected && (Settings.PumpGuid == null || Settings.PumpGuid != Pump.Id))
             {
                 Log.Debug("(ScanForDevicesAsync) Pump Guid updated");
                 Settings.PumpGuid = Pump.Id;
