@@ -95,8 +95,9 @@ namespace Priralin.PumpController
 
         public void NewLogEvent(string message, LogEventLevel level)
         {
-            // Fatal hits the default case and is not recorded anywhere.
+            // Fatal is recorded as Error is, in every buffer.
             switch (level) {
+                case LogEventLevel.Fatal:
                 case LogEventLevel.Error:
                     errorLineNumber++;
                     warningLineNumber++;
