@@ -546,9 +546,8 @@ namespace Priralin.PumpController
             }
             if (service == null) {
                 Log.Warning ($"Service Null Ref!");
+                return checkFail;
             }
-            // A null service is only logged, and this call then throws NullReferenceException to
-            // the caller. The public wrappers only catch CharacteristicReadException.
             var characteristic = await service.GetCharacteristicAsync (PriralinUUID.CurrentDateTime);
 
             int attempts = 0;
