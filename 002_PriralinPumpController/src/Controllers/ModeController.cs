@@ -280,7 +280,8 @@ namespace Priralin.PumpController.Controllers
 
         /// <summary>
         /// Shows errors kept in PumpSettings. A motor fault is handled before any Bluetooth error,
-        /// and both can run in one call, each swapping the fault view.
+        /// and a Bluetooth error is shown only when there is no motor fault, so the fault view is
+        /// swapped in once.
         /// </summary>
         private void DisplayErrors()
         {
@@ -293,7 +294,7 @@ namespace Priralin.PumpController.Controllers
                 PumpFaultHandler($"{MotorFault.GetFaultName(PumpSettings.MotorFaultFound)}", $"{MotorFault.GetFaultHelp(PumpSettings.MotorFaultFound)}");
 
             Log.Verbose($"(ModeController) PumpSettings.BLEError = {PumpSettings.BLEError}");
-            if (PumpSettings.BLEError != null)
+            if (PumpSettings.MotorFaultFound == MotorFault.FaultStatus.None && PumpSettings.BLEError != null)
             {
                 switch (PumpSettings.BLEError)
                 {
