@@ -53,6 +53,11 @@ namespace PriralinPumpController.Tests
             Assert.DoesNotContain("pump_speed = 1", run.Log());
             Assert.Equal("1", Donut(run.Do("tap less_button")));
             WaitForPump(run, "mode: Manual, running: 1, manual: 1");
+            // Minus stops at 0.
+            run.Do("tap less_button");
+            Assert.Equal("0", Donut(run.Do("tap less_button")));
+            WaitForPump(run, "mode: Manual, running: 0, manual: 0");
+            Assert.DoesNotContain("Update Failed", run.Do("wait 1"));
         }
 
         [Fact]

@@ -120,14 +120,16 @@ namespace Priralin.PumpController.Controllers
         }
 
         /// <summary>
-        /// No lower bound is checked here, so repeated taps can take the desired speed down without
-        /// limit.
+        /// The desired speed stops at 0, so repeated taps never take it below zero.
         /// </summary>
         void DecreaseSpeedButtonTapped(object sender, EventArgs e)
         {
             timer.Restart();
 
-            PumpSettings.DesiredManualSpeed--;
+            if (PumpSettings.DesiredManualSpeed > 0)
+            {
+                PumpSettings.DesiredManualSpeed--;
+            }
 
             Async.DoOnMain(donutChart.UpdateNumber);
         }
@@ -167,9 +169,8 @@ namespace Priralin.PumpController.Controllers
                             Async.DoOnMain(() => {
                                 Alert.Close();
 
-                                // The success path sets CurrentSpeed only; CurrentManualSpeed is
-                                // left as it was, so the check at the top still sees a difference
-                                // from it on the next timer run.
+                                // WritePumpSpeedAsync has already stored the new speed as
+                                // CurrentManualSpeed, as it was told to update the manual speed.
                                 PumpSettings.CurrentSpeed = PumpSettings.DesiredManualSpeed;
 
                                 donutChart.Update();
