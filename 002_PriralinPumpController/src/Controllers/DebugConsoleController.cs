@@ -40,6 +40,43 @@ namespace Priralin.PumpController.Controllers
 		public override void OnViewLoadedShared( )
 		{
 			base.OnViewLoadedShared( );
+
+			// The views the native layout places.
+			closeConsoleButton = this.CreateView<BigButton>( ( view ) =>
+			{
+				view.IsDebugConsoleButton = true;
+				view.Text = "Close";
+			} );
+
+			resetPumpGuidButton = this.CreateView<BigButton>( ( view ) =>
+			{
+				view.IsDebugConsoleButton = true;
+				view.Text = "Reset pump id";
+			} );
+
+			resetMinSpeedButton = this.CreateView<BigButton>( ( view ) =>
+			{
+				view.IsDebugConsoleButton = true;
+				view.Text = "Reset min speed";
+			} );
+
+			resetAppUniqueIdButton = this.CreateView<BigButton>( ( view ) =>
+			{
+				view.IsDebugConsoleButton = true;
+				view.Text = "Reset app id";
+			} );
+
+			logLevelLabel = this.CreateView<ILabel>( ( view ) =>
+			{
+				view.Text = "Log level";
+			} );
+
+			logLevelSlider = this.CreateView<ISlider>( );
+
+			pumpAvailableLabel = this.CreateView<ILabel>( ( view ) =>
+			{
+				view.Text = "Pump available";
+			} );
 		}
 
 		public override void OnViewDisappearingShared( bool animated )
