@@ -78,9 +78,9 @@ namespace Priralin.PumpController.Controllers
 
 			ViewController newModeController = preScanController;
 
-			// Unlike ShowPumpInfo, this does not clear the container first, so calling it after
-			// the pump view was shown adds a second child view.
+			// Clears whatever child view is shown before the pre-scan view is added in its place.
 			XContainerView container = infoContainer.AsNative<XContainerView>( );
+			container.RemoveAllViews( );
 
 			if ( wasCreated )
 			{
