@@ -97,10 +97,11 @@ namespace Priralin.PumpController.Controllers
                 config.SetMargins(Constants.SideMargin, topMargin , Constants.SideMargin, Constants.PaddingHalved);
             });
 
+            // -2 is wrap content, so a title of two lines is given the height of both.
             horizontalStack.AddView(titleLabel.AsNative(nativeView =>
             {
 
-            }), -1, DROID.dp(20), config =>
+            }), -1, -2, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.SideMargin, Constants.PaddingHalved, Constants.SideMargin, Constants.PaddingHalved);
