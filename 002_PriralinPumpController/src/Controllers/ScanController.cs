@@ -317,7 +317,9 @@ namespace Priralin.PumpController.Controllers
                                             });
                                         }
                                         // Elapsed is added on each schedule read and removed again
-                                        // in DisplayModeController.
+                                        // in DisplayModeController; removing it first keeps a
+                                        // single handler when a read failed before that.
+                                        getScheduleTimer.Elapsed -= this.CloseAlert;
                                         getScheduleTimer.Elapsed += this.CloseAlert;
                                         getScheduleTimer.Start();
                                         await Models.Schedule.Instance.ReadScheduleFromPumpAsync(true);
@@ -783,7 +785,7 @@ namespace Priralin.PumpController.Controllers
             if (scanChildControllerCreated)
             {
                 Type cType = controller.GetType();
-                MethodInfo miGetGender = cType.GetMethod("ViewWillAppear", BindingFlags.NonPublic | BindingFlags.Instance);
+                MethodInfo miGetGender = cType.GetMethod("ViewDidAppear", BindingFlags.NonPublic | BindingFlags.Instance);
                 miGetGender.Invoke(controller, new Object[] { false }); // Execute method
             }
 
