@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -67,6 +70,28 @@ namespace PriralinPumpController.Tests
             run.WaitFor("SWITCH TO MANUAL MODE");
             var pump = run.Pump();
             Assert.Contains("Sun 02:00 1, Sun 03:00 5, Sun 04:00 7, Sun 05:00 1", pump);
+        }
+
+        [Fact]
+        public void EditorCarriesTheWeeksLastSpeedIntoItsFirstHoursInWhateverOrderThePumpKeepsThem()
+        {
+            // A pump in schedule mode whose bank 0 keeps Wed 12:00 at 8 before Mon 00:00 at 3: it runs at 8 until Monday.
+            var data = Path.Combine(Path.GetTempPath(), "priralin-run-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            var bank = new byte[] { 0xAA, 0, 5040 >> 8, 5040 & 255, 80, 1440 >> 8, 1440 & 255, 30 }
+                .Concat(Enumerable.Repeat(new byte[] { 255, 255, 0 }, 16).SelectMany(b => b)).ToArray();
+            var banks = Enumerable.Range(0, 20).Select(i => i == 0 ? bank : new byte[56]).ToArray();
+            File.WriteAllText(Path.Combine(data, "pump.json"), JsonSerializer.Serialize(new
+            {
+                Speeds = new Dictionary<string, int>(), Paired = new string[0], Mode = 1, Banks = banks, ClockOffset = 0, Fault = 0,
+            }));
+            using var run = new AppRun(data);
+            run.Connect();
+            run.Do("tap icon_schedule");
+            run.Do("tap WEEKLY CYCLE");
+            run.Do("tap Save");
+            run.WaitFor("SWITCH TO MANUAL MODE");
+            Assert.Contains("Sun 00:00 8, Sun 01:00 8", run.Pump());
         }
 
         [Fact]

@@ -399,8 +399,7 @@ namespace Priralin.PumpController.Controllers
             // final speed of this week (wraps to first in list)
             if (Instance.NewSchedule.Any())
             {
-                Instance.NewSchedule.OrderBy(item => item.MinutesSinceStartOfWeek);
-                lastSpeed = Instance.NewSchedule.Last().Speed;
+                lastSpeed = Instance.NewSchedule.OrderBy(item => item.MinutesSinceStartOfWeek).Last().Speed;
             }
             else
             {
