@@ -29,6 +29,10 @@ namespace PriralinPumpController.Tests
             Assert.Equal("0", Shown(run.Screen, "CURRENT SPEED"));
             WaitForSpeed(run, "6");
             Assert.Equal("63.4", Shown(run.Screen, "GALLONS PER MINUTE"));
+            // The pump's clock put three hours back: it runs that hour's speed, which the next heartbeat shows.
+            run.Do("clock -03:00");
+            WaitForSpeed(run, "0");
+            Assert.Equal("0", Shown(run.Screen, "GALLONS PER MINUTE"));
         }
 
         [Fact]

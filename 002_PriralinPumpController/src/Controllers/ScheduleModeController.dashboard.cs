@@ -189,8 +189,9 @@ namespace Priralin.PumpController.Controllers
 			{
 				var newSpeed = heartbeatArgs.CurrentPumpSpeed.ToString();
 				Log.Debug($"OnHeartbeatPulse, displaying new speed (${newSpeed}");
-				// This goes on the main thread
-				DoOnMain(() => UpdateScheduleDisplay());
+				// This goes on the main thread; the refresh shows the scheduled speed, then the
+				// reported one replaces it.
+				DoOnMain(() => { UpdateScheduleDisplay(); this.speed.Text = newSpeed; });
 			}
 		}
 
