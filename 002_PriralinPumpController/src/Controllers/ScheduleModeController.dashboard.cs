@@ -149,7 +149,8 @@ namespace Priralin.PumpController.Controllers
 			// Handlers added on load are detached here before the base unload.
 			this.scheduleSettingsButton.Actioned -= ScheduleSettingsButtonTapped;
 
-
+			Models.Schedule.Instance.ScheduleChanged -= OnScheduleChanged;
+			Settings.Instance.CycleModeChanged -= OnCycleChanged;
 			BluetoothManager.Instance.HeartbeatPulse -= OnHeartbeatPulse;
 
 			base.OnViewUnloadedShared();
