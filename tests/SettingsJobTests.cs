@@ -47,6 +47,11 @@ namespace PriralinPumpController.Tests
             using var run = OpenSettings();
             Assert.Contains("switch EXTERNAL TIMER PRESENT: on", run.Do("tap switch EXTERNAL TIMER"));
             Assert.Equal("1", run.Setting("MinSpeed"));
+            // Cancel keeps the timer, and the switch shows it on again.
+            run.Do("tap switch EXTERNAL TIMER");
+            run.WaitFor("Are you sure?");
+            Assert.Contains("switch EXTERNAL TIMER PRESENT: on", run.Do("tap Cancel"));
+            Assert.Equal("1", run.Setting("MinSpeed"));
             run.Do("tap switch EXTERNAL TIMER");
             run.WaitFor("Are you sure?");
             run.Do("tap OK");

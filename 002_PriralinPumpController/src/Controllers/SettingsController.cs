@@ -615,8 +615,7 @@ namespace Priralin.PumpController.Controllers
                 }
                 else
                 {
-                    // Turning it off needs confirmation. On Cancel the switch is not set back
-                    // here.
+                    // Turning it off needs confirmation. On Cancel the switch is set back on.
                     Async.DoOnMain(async () =>
                     {
                         var alert = new Alert
@@ -637,6 +636,7 @@ namespace Priralin.PumpController.Controllers
                         }
                         else
                         {
+                            externalTimerToggle.SetOn(true, true);
                             Alert.Close();
                         }
                     });
