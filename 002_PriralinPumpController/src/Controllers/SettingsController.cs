@@ -302,8 +302,7 @@ namespace Priralin.PumpController.Controllers
 
                 _subscribedToBlueoothEvents = true;
             }
-            // This calls the Appeared base method from inside the Appearing override.
-            base.OnViewAppearedShared(animated);
+            base.OnViewAppearingShared(animated);
         }
 
         public override void OnViewDisappearingShared(bool animated)
