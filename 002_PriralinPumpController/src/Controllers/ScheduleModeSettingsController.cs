@@ -509,6 +509,8 @@ namespace Priralin.PumpController.Controllers
                 catch (TimeoutException e)
                 {
                     Log.Warning($"(ScheduleModeSettingsController) Time out writing schedule to pump {e.Message}");
+                    writeTimer.Stop();
+                    writeTimer.Elapsed -= CloseAlertHandler;
 
                     new Alert { Title = Strings.ManualModeUpdateFailed, Mode = AlertMode.Error, Cancellable = true }.Open(this);
                     return false;
@@ -526,6 +528,8 @@ namespace Priralin.PumpController.Controllers
                     catch (TimeoutException)
                     {
                         Log.Warning($"(ScheduleModeSettingsController) Time out setting Min/Max backwash speeds");
+                        writeTimer.Stop();
+                        writeTimer.Elapsed -= CloseAlertHandler;
                         Alert.Close();
                         return false;
                     };
