@@ -888,7 +888,7 @@ namespace Priralin.PumpController.Controllers
 
             // Near the start only the right fade shows, near the end only the left, and between
             // both.
-            if (collectionView.GetScrollOffset() < 7)
+            if (collectionView.GetScrollOffset() < 24)
             {
                 leftFade.IsHidden = true;
                 rightFade.IsHidden = false;
