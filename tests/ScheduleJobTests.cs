@@ -5,6 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Text.RegularExpressions;
+using Android.Views;
+using AndroidStandIn;
+using Priralin.PumpController.Views;
 using Xunit;
 
 namespace PriralinPumpController.Tests
@@ -55,6 +58,16 @@ namespace PriralinPumpController.Tests
             Assert.Equal("False", run.Setting("IsDayMode"));
             Assert.Contains("WEEKLY CYCLE", run.Do("back"));
             Assert.Contains("banks in use: none", run.Pump());
+        }
+
+        [Fact]
+        public void WeekCycleDayBoxesAreADayOfGridColumnsWide()
+        {
+            // In-process, as the console prints no sizes: the day bar as the editor builds it.
+            Phone.Start();
+            var boxes = (ViewGroup)Device.RunOnMain(() => new DaysBar(Device.CurrentActivity)).GetChildAt(0);
+            // 24 columns of a 44 dp cell with 2 dp either side, at the stand-in's density 3.
+            Assert.All(Enumerable.Range(0, 7), day => Assert.Equal(24 * 48 * 3, boxes.GetChildAt(day * 2).LayoutParameters.Width));
         }
 
         [Fact]

@@ -43,7 +43,7 @@ namespace Priralin.PumpController.Views
                 boxPaints[day].Color = (Color)BrandColour.AlternateMutedAccent;
                 boxPaints[day].StrokeWidth = 1.dp();
                 var scrollView = new NestedScrollView(context);
-                dayBarHolder.AddView(scrollView, DayBoxWidth().dp(), DefaultHeight);
+                dayBarHolder.AddView(scrollView, DayBoxWidth(), DefaultHeight);
                 dayBoxes[day] = scrollView;
 
                 this.CreateView<ILabel>(view => {
@@ -103,8 +103,7 @@ namespace Priralin.PumpController.Views
         private int HourCount() => Settings.IsWeekMode ? 24 * 7 : 24;
 
         /// <summary>
-        /// One box spans 24 hour items, each padded by a border on both sides. The result is passed
-        /// through dp() again where it is used, so it is scaled twice.
+        /// One box spans 24 hour items, each padded by a border on both sides, in pixels already.
         /// </summary>
         private int DayBoxWidth() => 24 * (ScheduleItemView.ItemWidth + 2 * borderWidth);
 
