@@ -93,7 +93,7 @@ namespace Priralin.PumpController.Views
             // Uses the default height rather than the real height, so a taller button gets corners
             // smaller than a full pill.
             this.CornerRadius = DefaultHeight / 2f;
-            this.Text?.ToUpper();
+            this.Text = this.Text?.ToUpper();
             this.Font = BrandFont.Bold(BrandFontSize.ButtonTitle);
             // Filled and outlined styles are mirror images: the highlighted colours of one are the
             // normal colours of the other.
@@ -256,7 +256,7 @@ namespace Priralin.PumpController.Views
                             // Deselecting restores the normal look by calling the same methods the
                             // property setters use.
                             this.SetDebugButton();
-                            innerBorderPaint.Color = (Android.Graphics.Color)BrandColour.Shadow;
+                            this.SetInnerBorderColourNative();
                         }
                         else
                         {
