@@ -18,9 +18,8 @@ using static WelbeBex.Xplat.UI.Droid.DroidExtensions;
 namespace Priralin.PumpController.Views
 {
     /// <summary>
-    /// Grid cell whose colours come from view state flags rather than direct colour sets: the cell
-    /// background follows Enabled/Selected, and the inner view's StateListDrawable picks its colour
-    /// from its own Enabled/Selected.
+    /// Grid cell whose rounded background takes the colour chosen for a zero or speed cell, and
+    /// whose inner view's StateListDrawable picks its colour from its own Enabled/Selected.
     /// </summary>
     public class ScheduleItemView : CollectionViewItem
     {
@@ -63,9 +62,10 @@ namespace Priralin.PumpController.Views
 
         private void SetCellColour()
         {
-            // The chosen colour is stored in cellColour; drawing here takes its colours from the
-            // state drawables built in the constructor.
+            // The chosen colour replaces the colour state list the rounded background was built
+            // with.
             cellColour = ZeroCell ? BrandColour.ZeroCellFilledColour : BrandColour.DarkModeTint;
+            (Background as GradientDrawable)?.SetColor((int)((Android.Graphics.Color)cellColour));
         }
 
         public override void Unbind()
