@@ -73,10 +73,8 @@ namespace Priralin.PumpController.Views
 
             for (int sectionIndex = 0; sectionIndex < Binder?.GetSectionCount(); sectionIndex++)
             {
-                // Counts a header for every section, even empty ones, while
-                // RefreshDataRepresentation skips headers of empty sections; the two numberings
-                // agree only when no section before the target is empty.
-                _position += Binder?.DisplaySectionHeaders() ?? false ? 1 : 0;
+                // Counts a header only for a section with rows, as RefreshDataRepresentation does.
+                _position += (Binder?.DisplaySectionHeaders() ?? false) && Binder?.GetRowCount(sectionIndex) > 0 ? 1 : 0;
                 for (int rowIndex = 0; rowIndex < Binder?.GetRowCount(sectionIndex); rowIndex++)
                 {
                     if (givenPosition.Section == sectionIndex && givenPosition.Row == rowIndex)
