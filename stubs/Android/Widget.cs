@@ -208,7 +208,11 @@ namespace Android.Support.V7.Widget
 		public LayoutManager GetLayoutManager() => layout;
 		public void SetItemViewCacheSize(int size) { }
 		public void AddOnScrollListener(OnScrollListener listener) { }
+		public void RemoveOnScrollListener(OnScrollListener listener) { }
 		public void AddItemDecoration(ItemDecoration decor) { }
+		public void RemoveItemDecoration(ItemDecoration decor) { }
+		// Holders are never recycled here (below), so the listener is never called.
+		public void SetRecyclerListener(IRecyclerListener listener) { }
 		public int GetChildAdapterPosition(View child) => holders.FirstOrDefault(h => h.ItemView == child)?.position ?? -1;
 		public int ComputeHorizontalScrollOffset() => 0;
 		public int ComputeHorizontalScrollRange() => 0;

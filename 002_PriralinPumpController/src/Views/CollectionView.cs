@@ -40,6 +40,7 @@ namespace Priralin.PumpController.Views
 		private List<EventHandler> _pullToRefreshActions;
 		private SwipeRefreshLayout _refreshLayout;
 		private CollectionViewAdapter.ScrollListener _scrollListener;
+		private PriralinGridSpacingItemDecoration _gridSpacing;
 
 		private IContainerView NoDataView { get; set; }
 		private ILabel NoDataLabel { get; set; }
@@ -93,13 +94,16 @@ namespace Priralin.PumpController.Views
 			set
 			{
 				_recyclerView.SetAdapter(value);
-				// Only the first adapter gets a scroll listener; later adapters keep the listener
-				// built for the first, so scroll callbacks reach the first adapter's binder.
-				if (_scrollListener == null)
+				// Each adapter gets a scroll listener of its own in place of the last one's, so
+				// scroll callbacks reach the current adapter's binder.
+				if (_scrollListener != null)
 				{
-					_scrollListener = new CollectionViewAdapter.ScrollListener(value);
-					_recyclerView.AddOnScrollListener(_scrollListener);
+					_recyclerView.RemoveOnScrollListener(_scrollListener);
 				}
+				_scrollListener = new CollectionViewAdapter.ScrollListener(value);
+				_recyclerView.AddOnScrollListener(_scrollListener);
+				// The adapter unbinds the items of recycled holders.
+				_recyclerView.SetRecyclerListener(value);
 				// Rebuilds the adapter's position table before notifying, so ItemCount is correct
 				// for the new adapter.
 				Reload();
@@ -229,8 +233,13 @@ namespace Priralin.PumpController.Views
 					// Twelve spans laid out horizontally, so items fill columns and the grid
 					// scrolls sideways.
 					var gridLayout = new GridLayoutManager(this.Context, 12, (int)Android.Widget.Orientation.Horizontal, false);
-					//used to add spacing between grid cells
-					_recyclerView?.AddItemDecoration(new PriralinGridSpacingItemDecoration(true, 2.dp(), 2.dp()));
+					//used to add spacing between grid cells, in place of any added before
+					if (_gridSpacing != null)
+					{
+						_recyclerView?.RemoveItemDecoration(_gridSpacing);
+					}
+					_gridSpacing = new PriralinGridSpacingItemDecoration(true, 2.dp(), 2.dp());
+					_recyclerView?.AddItemDecoration(_gridSpacing);
 					_recyclerView?.SetLayoutManager(gridLayout);
 
 					_recyclerView?.SetPadding(2.dp(), 0, 2.dp(), 0);
