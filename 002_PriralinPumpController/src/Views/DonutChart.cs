@@ -115,9 +115,9 @@ namespace Priralin.PumpController.Views
                 Settings.PumpModel = PumpSettings.PumpModel.Unknown;
             }
             var currentSpeed = PumpSettings.GetFlowRate(Settings.PumpModel.Value, PumpSettings.CurrentManualSpeed);
-            // The custom format drops leading zeros: a flow of 0 shows as an empty number, and
-            // 12.34 shows as 12.3.
-            bottomLabel.Text = $"{currentSpeed:###.#}" + " " + flowUnit;
+            // The custom format keeps one leading digit: a flow of 0 shows as 0, and 12.34 shows
+            // as 12.3.
+            bottomLabel.Text = $"{currentSpeed:##0.#}" + " " + flowUnit;
 
             this.percentage = ((float)PumpSettings.CurrentManualSpeed) / this.maxValue;
 

@@ -246,8 +246,8 @@ namespace Priralin.PumpController.Views
         {
             data[column] = newSpeed;
 
-            // Pad out each bar heigh by 1 dp to fit the 2dp border when zero size
-            _dataBars[column].AsNative().TranslationY = DroidExtensions.dp((10 - data[column]) / 10.0f * BarHolderHeight()) + 2;
+            // The same offset as the initial layout gives the bar.
+            _dataBars[column].AsNative().TranslationY = DroidExtensions.dp((10 - data[column]) / 10.0f * BarHolderHeight());
 
             if (data[column] == 0)
                 _dataBars[column].AsNative().Visibility = ViewStates.Invisible;
