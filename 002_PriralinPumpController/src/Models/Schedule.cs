@@ -256,8 +256,8 @@ namespace Priralin.PumpController.Models
                     { 
                     }
 
-                    // Pos counted the triplet bytes after the 2-byte header; step back over the
-                    // header, so the copy ends and the blanks start on a triplet boundary.
+                    // Pos counted the triplet bytes after the 2-byte header; adding the header
+                    // back makes the copy end and the blanks start on a triplet boundary.
                     Pos += 2;
 
                     for (int lp = 0; lp < Pos; lp++)
