@@ -33,6 +33,10 @@ namespace PriralinPumpController.Tests
 
                 ChooseLanguage("de-AT", "de");
                 Assert.Equal("Abbrechen", Strings.AlertButtonCancel);
+
+                // The dashboard's long unit name for gallons, in Swedish.
+                ChooseLanguage("sv-SE");
+                Assert.Equal("GALLON PER MINUT", Strings.FlowUnitsLongFormNameUSCustomary);
             }
             finally
             {

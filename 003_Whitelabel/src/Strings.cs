@@ -1748,7 +1748,7 @@ namespace Whitelabel
 {"FlowUnitsShortestNameCubicMetres", "m³/h"},
 {"FlowUnitsShortestNameError", "Fel"},
 {"FlowUnitsLongFormNameMetric", "LITER PER MINUT"},
-{"FlowUnitsLongFormNameUSCustomary", "LITER PER MINUT"},
+{"FlowUnitsLongFormNameUSCustomary", "GALLON PER MINUT"},
 {"FlowUnitsLongFormNameCubicMetres", "KUBIKMETER PER TIMME"},
 {"FlowUnitsLongFormNameError", "ENHETSFEL"},
 {"ScanButtonLabelScan", "SKANNA"},
