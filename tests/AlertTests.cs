@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
 using Android.Runtime;
+using Android.Views;
 using AndroidStandIn;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
@@ -10,7 +11,7 @@ using Xunit;
 
 namespace PriralinPumpController.Tests
 {
-    /// <summary>WelbeBex's alert on a launched activity: the index OpenAsync returns, and Close.</summary>
+    /// <summary>WelbeBex's alert on a launched activity: the index OpenAsync returns, back, Close, and alerts on a later activity.</summary>
     public class AlertTests
     {
         public class TestApp : Application
@@ -63,6 +64,35 @@ namespace PriralinPumpController.Tests
             result = Open(controller);
             Device.Back();
             Assert.Equal(-1, result.Result);
+        }
+
+        [Fact]
+        public void BackClosesAnAlertOnceAfterAnEarlierAlertOnTheSameActivity()
+        {
+            var controller = Launch();
+            var first = Open(controller);
+            Device.Tap("OK");
+            Assert.Equal(0, first.Result);
+
+            var closes = 0;
+            Device.RunOnMain(() => new Alert { Title = "Pump fault", PrimaryButton = "OK", Closed = index => closes++ }.Open(controller));
+            Device.WaitIdle();
+            Device.Back();
+            Assert.Equal(1, closes);
+        }
+
+        [Fact]
+        public void AnAlertOnALaterActivityIsBuiltOnThatActivity()
+        {
+            Open(Launch());
+            Device.Tap("OK");
+
+            var controller = Launch();
+            Open(controller);
+            var content = (ViewGroup)controller.Activity.Window.DecorView.FindViewById(Android.Resource.Id.Content);
+            var shownOn = content.GetChildAt(content.ChildCount - 1).Context;
+            Device.Tap("OK");
+            Assert.Same(controller.Activity, shownOn);
         }
 
         [Fact]

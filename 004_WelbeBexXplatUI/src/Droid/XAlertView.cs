@@ -252,19 +252,24 @@ namespace WelbeBex.Xplat.UI.Droid
 			this.fromActivityRef = new WeakReference<Activity>(fromActivity);
 			this.configuration = configuration;
 
+			// Removed first, so an activity that opens alerts in turn holds the handler once.
 			if(fromActivity is XActivity)
 			{
+				((XActivity)fromActivity).BackPressed -= HandleBackPressed;
 				((XActivity)fromActivity).BackPressed += HandleBackPressed;
 			}
 			else if(fromActivity is XAppCompatActivity)
 			{
+				((XAppCompatActivity)fromActivity).BackPressed -= HandleBackPressed;
 				((XAppCompatActivity)fromActivity).BackPressed += HandleBackPressed;
 			}
 
-			// The tree is built only once, so MaximumWidth, CornerRadius and BackgroundColour come
-			// from the first configuration only.
-			if(container == null)
+			// The tree is built once per activity, so that it holds no activity that has gone, and
+			// MaximumWidth, CornerRadius and BackgroundColour come from the first configuration
+			// shown on that activity. A tree left attached to an earlier activity is detached.
+			if(container == null || container.Context != fromActivity)
 			{
+				(container?.Parent as ViewGroup)?.RemoveView(container);
 				CreateView(fromActivity);
 			}
 
