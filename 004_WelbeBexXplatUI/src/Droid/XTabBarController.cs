@@ -82,7 +82,7 @@ namespace WelbeBex.Xplat.UI.Droid {
 				var childrenToRemove = new List<XViewController>(ChildControllers);
 				// Keeps only controllers missing from the new list, so shared ones are not
 				// detached and re-added.
-				childrenToRemove.RemoveAll(controller => !newControllers.Contains(controller));
+				childrenToRemove.RemoveAll(controller => newControllers.Contains(controller));
 				foreach (var child in childrenToRemove) {
 					child.WillMoveToParentController(null);
 					child.RemoveFromParentController();
