@@ -251,9 +251,9 @@ namespace WelbeBex.Xplat.UI.Droid {
 					shiftingModeMethod.Accessible = false;
 					var selectMethod = view.Class.GetDeclaredMethod("setChecked", Java.Lang.Boolean.Type);
 					selectMethod.Accessible = true;
-					// Every item is unchecked here, which also drops the checked state
-					// BottomNavigationView sets.
-					selectMethod.Invoke(view, false);
+					// Each item is checked again as the selected tab or not (menu item ids equal
+					// tab indexes), so the selected tab keeps its selected tint and label colour.
+					selectMethod.Invoke(view, i == nativeBar.SelectedItemId);
 					selectMethod.Accessible = false;
 				}
 			}
