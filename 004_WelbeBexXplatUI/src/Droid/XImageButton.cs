@@ -19,7 +19,7 @@ namespace WelbeBex.Xplat.UI.Droid
 
 		/// <summary>
 		/// The base handler runs first so Click and Actioned still fire. The image is then swapped
-		/// on press and restored on release.
+		/// on press and restored on release, or when the gesture is cancelled.
 		/// </summary>
 		public override bool OnTouchEvent(MotionEvent e)
 		{
@@ -35,6 +35,7 @@ namespace WelbeBex.Xplat.UI.Droid
 					break;
 
 				case MotionEventActions.Up:
+				case MotionEventActions.Cancel:
 					base.Image = image;
 					break;
 
