@@ -160,9 +160,9 @@ namespace WelbeBex.Xplat.UI.Droid
 		}
 
 		/// <summary>
-		/// Scales the image to the target width, keeping its aspect ratio. A non-square image is
-		/// centred on the other axis, and the uncovered bands are filled with fillColour. The mode
-		/// argument is not consulted.
+		/// Scales a wide or square image to the target width and a tall one to the target height,
+		/// keeping its aspect ratio. A non-square image is centred on the other axis, and the
+		/// uncovered bands are filled with fillColour. The mode argument is not consulted.
 		/// </summary>
 		public Bitmap ResizeImage(Bitmap image, int width, int height, WelbeBex.Xplat.UI.Image.ResizeMode mode, Colour fillColour)
 		{
@@ -192,15 +192,13 @@ namespace WelbeBex.Xplat.UI.Droid
 				else
 				{
 					//Scaled width much less than scaled height
+					scale = (float)height / image.Height;
 					translateX = (width - (image.Width * scale)) / 2;
 				}
 
 				matrix.PostTranslate(translateX, translateY);
 			}
 
-			// Dividing by the image's own scale undoes its density, since the canvas draws in the
-			// bitmap's pixel space.
-			scale = scale / GetScale(image);
 			// The scale is applied before the translation already set, so the translation is in
 			// output pixels and is not scaled.
 			matrix.PreScale(scale, scale);
