@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
-using Android.Graphics;
 #if __IOS__ || XAMARIN_IOS
 using NativeImage = UIKit.UIImage;
 #elif __ANDROID__
+using Android.Graphics;
 using NativeImage = Android.Graphics.Bitmap;
 #elif NETSTANDARD
 using NativeImage = SixLabors.ImageSharp.Image;
