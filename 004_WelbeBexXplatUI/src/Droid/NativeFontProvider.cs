@@ -46,7 +46,7 @@ namespace WelbeBex.Xplat.UI.Droid
 								e = ex.InnerException;
 							}
 
-							Log.Error(string.Format("Couldn't load font asset named {0} from the Fonts folder. ", fontName));
+							Log.Error(string.Format("Couldn't load font asset named {0} from the Fonts folder. {1}", fontName, e.Message));
 							// Keeps looking in case another file with the same base name but a
 							// different extension loads.
 							continue;
