@@ -28,6 +28,9 @@ namespace Android.Views
 		TopRight = Top | Right,
 	}
 
+	[Flags]
+	public enum MetaKeyStates { None = 0 }
+
 	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, HoverEnter = 9, HoverExit = 10, ButtonPress = 11, ButtonRelease = 12 }
 
 	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
@@ -37,6 +40,7 @@ namespace Android.Views
 	public sealed class MotionEvent : Java.Lang.Object
 	{
 		internal MotionEvent(MotionEventActions action) { Action = action; }
+		public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState) => new MotionEvent(action);
 		public MotionEventActions Action { get; }
 		public float GetX() => 0;
 	}

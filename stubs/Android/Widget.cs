@@ -321,8 +321,15 @@ namespace Android.Support.Design.Widget
 {
 	public class BottomNavigationView : Android.Widget.FrameLayout
 	{
-		public BottomNavigationView(Context context) : base(context) { }
-		public IMenu Menu { get; } = new MenuList();
+		// Its first child is the menu view, which holds one item view per menu item, in menu order.
+		public BottomNavigationView(Context context) : base(context)
+		{
+			var menuView = new Android.Widget.FrameLayout(context);
+			AddView(menuView);
+			Menu = new MenuList { menuView = menuView };
+		}
+
+		public IMenu Menu { get; }
 		public int SelectedItemId { get; set; }
 		public ColorStateList ItemIconTintList { get; set; }
 		public ColorStateList ItemTextColor { get; set; }
@@ -344,10 +351,11 @@ namespace Android.Support.Design.Widget
 		sealed class MenuList : Java.Lang.Object, IMenu
 		{
 			readonly List<Item> items = new List<Item>();
-			public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new Item { ItemId = itemId }; items.Add(i); return i; }
+			internal Android.Widget.FrameLayout menuView;
+			public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new Item { ItemId = itemId }; items.Add(i); menuView.AddView(new Android.Widget.FrameLayout(menuView.Context)); return i; }
 			public IMenuItem GetItem(int index) => items[index];
 			public IMenuItem FindItem(int id) => items.FirstOrDefault(i => i.ItemId == id);
-			public void Clear() { items.Clear(); }
+			public void Clear() { items.Clear(); menuView.RemoveAllViews(); }
 		}
 
 		sealed class Item : Java.Lang.Object, IMenuItem
