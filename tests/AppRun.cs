@@ -62,6 +62,23 @@ namespace PriralinPumpController.Tests
             Do("tap " + timerAnswer);
         }
 
+        /// <summary>From the mode screen: a schedule saved on the pump, then a factory reset that the closed pairing window refuses; ends on the scan screen.</summary>
+        public void SaveAScheduleThenFailAFactoryReset()
+        {
+            Do("tap SWITCH TO SCHEDULE MODE");
+            WaitFor("icon_schedule");
+            Do("tap icon_schedule");
+            Do("item 100");
+            Do("tap Save");
+            WaitFor("SWITCH TO MANUAL MODE");
+            Do("tap icon_settings");
+            Do("pairing closed");
+            Do("tap RESET PUMP");
+            Do("tap OK");
+            Do("tap OK");
+            WaitFor("Welcome to the Priralin");
+        }
+
         /// <summary>The simulated pump's state.</summary>
         public string Pump() => Do("pump");
 

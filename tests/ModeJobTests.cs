@@ -143,18 +143,7 @@ namespace PriralinPumpController.Tests
             using var run = new AppRun();
             run.Connect();
             // A saved schedule and a refused factory reset make the next connect find the pump not reset.
-            run.Do("tap SWITCH TO SCHEDULE MODE");
-            run.WaitFor("icon_schedule");
-            run.Do("tap icon_schedule");
-            run.Do("item 100");
-            run.Do("tap Save");
-            run.WaitFor("SWITCH TO MANUAL MODE");
-            run.Do("tap icon_settings");
-            run.Do("pairing closed");
-            run.Do("tap RESET PUMP");
-            run.Do("tap OK");
-            run.Do("tap OK");
-            run.WaitFor("Welcome to the Priralin");
+            run.SaveAScheduleThenFailAFactoryReset();
             run.Do("fault 1");
             run.Do("tap SCAN");
             run.WaitFor("Pump Fault Overcurrent");

@@ -131,18 +131,7 @@ namespace PriralinPumpController.Tests
             using var run = new AppRun();
             run.Connect();
             // A schedule saved on the pump marks schedule bank 0 as in use.
-            run.Do("tap SWITCH TO SCHEDULE MODE");
-            run.WaitFor("icon_schedule");
-            run.Do("tap icon_schedule");
-            run.Do("item 100");
-            run.Do("tap Save");
-            run.WaitFor("SWITCH TO MANUAL MODE");
-            run.Do("tap icon_settings");
-            run.Do("pairing closed");
-            run.Do("tap RESET PUMP");
-            run.Do("tap OK");
-            run.Do("tap OK");
-            run.WaitFor("Welcome to the Priralin");
+            run.SaveAScheduleThenFailAFactoryReset();
             Assert.Contains("banks in use: 0 1", run.Pump());
             run.Do("tap SCAN");
             run.WaitFor("Pump Not Reset");
