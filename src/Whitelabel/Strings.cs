@@ -59,15 +59,15 @@ namespace Whitelabel
         {
             if (customDictionaries != null)
             {
-                foreach (var dict_in_dict in customDictionaries)
+                foreach (var customLanguage in customDictionaries)
                 {
                     Dictionary<string, string> dict;
                     // An existing table is changed in place, so the built-in table for that
                     // language is altered for every later lookup. The indexer assignment adds a
                     // missing key and replaces an existing one without throwing on duplicates.
-                    if (baseDictionaries.TryGetValue(dict_in_dict.Key, out dict))
+                    if (baseDictionaries.TryGetValue(customLanguage.Key, out dict))
                     {
-                        foreach (var kvp in dict_in_dict.Value)
+                        foreach (var kvp in customLanguage.Value)
                             dict[kvp.Key] = kvp.Value;
                     }
                     else
@@ -76,8 +76,8 @@ namespace Whitelabel
                         // as its table. Nothing below checks that the value is not null; a null
                         // table stored here would count as missing and fall back to English at
                         // lookup time.
-                        dict = dict_in_dict.Value;
-                        baseDictionaries[dict_in_dict.Key] = dict;
+                        dict = customLanguage.Value;
+                        baseDictionaries[customLanguage.Key] = dict;
                     }
                 }
             }
@@ -164,17 +164,17 @@ namespace Whitelabel
             }
 
             //fallback to default language
-            Dictionary<string, string> customDict = null;
+            Dictionary<string, string> languageDict = null;
             // deviceLanguage may be "default" itself, in which case this fetches the same table as
             // defaultDict and the second lookup below just repeats the first. If a merged table
             // had been keyed under a name later missing, the null check falls back to English.
-            baseDictionaries.TryGetValue(deviceLanguage, out customDict);
-            if (customDict == null)
-                customDict = defaultDict;
+            baseDictionaries.TryGetValue(deviceLanguage, out languageDict);
+            if (languageDict == null)
+                languageDict = defaultDict;
 
             // Only null when neither the chosen language nor "default" has a table. Then every key
             // returns an empty string.
-            if (customDict != null)
+            if (languageDict != null)
             {
 
                 //check the string exists
@@ -182,7 +182,7 @@ namespace Whitelabel
                 string result;
                 // A key found in the chosen language wins, even when its value is an empty string,
                 // so an override that sets a text to empty hides the English one.
-                if (customDict.TryGetValue(key, out result))
+                if (languageDict.TryGetValue(key, out result))
                 {
                     return result;
                 }
