@@ -20,7 +20,6 @@ using WelbeBex.Xplat;
 using static WelbeBex.Xplat.Bootstrapper;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
-using xc = WelbeBex.Xplat.Async;
 using Whitelabel;
 
 
@@ -33,7 +32,7 @@ namespace Priralin.PumpController.Controllers
     public class ScanController : ViewController
     {
         private BigButton scanButton;
-        private SpinnerButton _scanButton;
+        private SpinnerButton scanSpinnerButton;
         private IContainerView childContainer;
         private ScanChildController scanChildController;
         private DebugConsoleController debugConsoleController;
@@ -113,7 +112,7 @@ namespace Priralin.PumpController.Controllers
 
             this.childContainer = this.CreateView<IContainerView>();
 
-            this._scanButton = new SpinnerButton(Activity, scanButton);
+            this.scanSpinnerButton = new SpinnerButton(Activity, scanButton);
             // Real-pump mode is the default each time the view loads. The scan path runs only
             // while this is true.
             Settings.BluetoothPumpAvailable = true;
@@ -182,7 +181,7 @@ namespace Priralin.PumpController.Controllers
             Log.Debug($"(ScanController) Present Error Modal {title}, {message}");
             if (this.scanButton != null)
             {
-                xc.DoOnMain(() =>
+                Async.DoOnMain(() =>
                 {
                     scanButton.StopSpinner();
                     scanButton.Selected = false;
@@ -228,7 +227,7 @@ namespace Priralin.PumpController.Controllers
 
             if (BluetoothManager.Instance.LocationPermission)
             {
-                xc.DoOnMain(() =>
+                Async.DoOnMain(() =>
                 {
                     scanButton.StartSpinner();
                     scanButton.Selected = true;
@@ -244,7 +243,7 @@ namespace Priralin.PumpController.Controllers
                 {
                     // Waits 1.5 before loading sample data, so the spinner is visible as in a real
                     // scan.
-                    xc.DoAfter(1.5, () => LoadFakeDataAndDisplayModeController());
+                    Async.DoAfter(1.5, () => LoadFakeDataAndDisplayModeController());
                 }
                 else
                 {
@@ -262,8 +261,7 @@ namespace Priralin.PumpController.Controllers
                                     // known.
                                     if (Settings.PumpModel == null || Settings.PumpModel == PumpSettings.PumpModel.Unknown)
                                     {
-                                        PumpSettings.PumpModel pumpModel = await PumpCharacteristic.GetPumpModelAsync();
-                                        Settings.PumpModel = pumpModel;
+                                        Settings.PumpModel = await PumpCharacteristic.GetPumpModelAsync();
                                     }
 
                                     // If initialisation fails or throws, an alert is shown, but
@@ -300,8 +298,7 @@ namespace Priralin.PumpController.Controllers
 
                                     PumpSettings.CurrentManualSpeed = await PumpCharacteristic.GetWiFiPumpSpeedAsync();
 
-                                    PumpSettings.PumpMode currentPumpMode = await PumpCharacteristic.GetPumpModeAsync();
-                                    PumpSettings.CurrentPumpMode = currentPumpMode;
+                                    PumpSettings.CurrentPumpMode = await PumpCharacteristic.GetPumpModeAsync();
 
                                     // In schedule mode the schedule is read before leaving this
                                     // screen. The waiting alert is shown only when the scan child
@@ -310,7 +307,7 @@ namespace Priralin.PumpController.Controllers
                                     {
                                         if (this.currentChildModeController is ScanChildController)
                                         {
-                                            xc.DoOnMain(() =>
+                                            Async.DoOnMain(() =>
                                             {
                                                 this.gettingScheduleDataAlert = new Alert { Title = Strings.GettingScheduleData, Mode = AlertMode.Indeterminate, Cancellable = false };
                                                 this.gettingScheduleDataAlert.Open(this);
@@ -390,7 +387,7 @@ namespace Priralin.PumpController.Controllers
         private async Task<int> ShowExternalControllerAlertAsync()
         {
             Log.Debug("(ScanController) Show external controller alert");
-            var response = await this.OpenAsync(new Alert
+            return await this.OpenAsync(new Alert
             {
                 Title = Strings.ScanControllerMinSpeedAlertTitle,
                 Message = Strings.ScanControllerMinSpeedAlertMessage,
@@ -398,8 +395,6 @@ namespace Priralin.PumpController.Controllers
                 PrimaryButton = Strings.AlertButtonNegative,
                 SecondaryButtons = new[] { Strings.AlertButtonPositive }
             });
-
-            return response;
         }
 
         private void PresentModeControllerHandler(object sender, EventArgs e)
@@ -457,7 +452,7 @@ namespace Priralin.PumpController.Controllers
         {
             Log.Debug($"(Scan Controller) BLE EVENT: Connection Lost: {e.ErrorMessage}");
             BluetoothManager.DisconnectFromPriralin(false);
-            xc.DoOnMain(() =>
+            Async.DoOnMain(() =>
             {
                 this.scanButton.StopSpinner();
                 this.scanButton.Selected = false;
@@ -477,7 +472,7 @@ namespace Priralin.PumpController.Controllers
         {
             Log.Debug($"(Scan Controller) BLE EVENT: DeviceDisconnected: {e.Device.Name}");
             BluetoothManager.DisconnectFromPriralin(false);
-            xc.DoOnMain(() =>
+            Async.DoOnMain(() =>
             {
                 this.scanButton.StopSpinner();
                 this.scanButton.Selected = false;
@@ -511,7 +506,7 @@ namespace Priralin.PumpController.Controllers
             }
             else if (this.currentChildModeController is DebugConsoleController)
             {
-                xc.DoOnMain(() =>
+                Async.DoOnMain(() =>
                 {
                     this.scanButton.StopSpinner();
                     this.scanButton.Text = Strings.ModeFaultContinue;
@@ -632,7 +627,7 @@ namespace Priralin.PumpController.Controllers
             {
             });
 
-            View.AddView(_scanButton, ViewGroup.LayoutParams.MatchParent,
+            View.AddView(scanSpinnerButton, ViewGroup.LayoutParams.MatchParent,
                          BigButton.DefaultHeight, config =>
                          {
                              config.Gravity = GravityFlags.Bottom;
@@ -734,8 +729,7 @@ namespace Priralin.PumpController.Controllers
                 }
                 if (datab == null)  // if no schedule data
                 {
-                    byte[] response = await PumpSchedule.GetOneScheduleDataBankAsync(0);
-                    datab = response;
+                    datab = await PumpSchedule.GetOneScheduleDataBankAsync(0);
                 }
 
                 // The bank must hold at least one byte. A first byte of 0xaa is recorded as the
@@ -776,8 +770,8 @@ namespace Priralin.PumpController.Controllers
                 Type cType = controller.GetType();
                 // ViewWillAppear is non-public and found by name. If it is renamed, GetMethod
                 // returns null and the Invoke call below throws.
-                MethodInfo miGetGender = cType.GetMethod("ViewWillAppear", BindingFlags.NonPublic | BindingFlags.Instance);
-                miGetGender.Invoke(controller, new Object[] { false }); // Execute method
+                MethodInfo viewWillAppear = cType.GetMethod("ViewWillAppear", BindingFlags.NonPublic | BindingFlags.Instance);
+                viewWillAppear.Invoke(controller, new Object[] { false }); // Execute method
             }
 
             view.AddView(controller.View, Android.Views.ViewGroup.LayoutParams.MatchParent, Android.Views.ViewGroup.LayoutParams.MatchParent);
@@ -785,8 +779,8 @@ namespace Priralin.PumpController.Controllers
             if (scanChildControllerCreated)
             {
                 Type cType = controller.GetType();
-                MethodInfo miGetGender = cType.GetMethod("ViewDidAppear", BindingFlags.NonPublic | BindingFlags.Instance);
-                miGetGender.Invoke(controller, new Object[] { false }); // Execute method
+                MethodInfo viewDidAppear = cType.GetMethod("ViewDidAppear", BindingFlags.NonPublic | BindingFlags.Instance);
+                viewDidAppear.Invoke(controller, new Object[] { false }); // Execute method
             }
 
             this.currentChildModeController = controller;
