@@ -196,7 +196,7 @@ namespace Priralin.PumpController.Controllers
         /// <summary>
         /// Bound to the mode button by BLEErrorHandler in place of SwitchModeHandler.
         /// </summary>
-        private void ReturnToScanControllerHander(object sender, EventArgs e)
+        private void ReturnToScanControllerHandler(object sender, EventArgs e)
         {
             App.Instance.SwitchToRootController(new ScanController(Activity));
         }
@@ -221,7 +221,7 @@ namespace Priralin.PumpController.Controllers
         /// Listening and error display resume when the schedule settings screen goes away, matching
         /// what OnViewAppearedShared does.
         /// </summary>
-        private void ScheduleSettingsDiseappeared(object sender, ParentViewDisappearingArgs e)
+        private void ScheduleSettingsDisappeared(object sender, ParentViewDisappearingArgs e)
         {
             SubscribeToBLEEvents();
             DisplayErrors();
@@ -314,7 +314,7 @@ namespace Priralin.PumpController.Controllers
                         BLEErrorHandler(Whitelabel.Strings.ModePumpFaultNotReset, Whitelabel.Strings.ModePumpFaultNotResetHelp.Replace("/n", "\n"), false);
                         // BLEErrorHandler has just bound the return-to-scan action; this swaps it
                         // for opening settings.
-                        modeSwitchButton.Actioned -= ReturnToScanControllerHander;
+                        modeSwitchButton.Actioned -= ReturnToScanControllerHandler;
                         modeSwitchButton.Actioned += SettingsButtonTapped;
                         break;
 
@@ -584,7 +584,7 @@ namespace Priralin.PumpController.Controllers
             // The mode toggle is unbound first, so a tap after an error can no longer write to a
             // pump that has gone.
             modeSwitchButton.Actioned -= SwitchModeHandler;
-            modeSwitchButton.Actioned += ReturnToScanControllerHander;
+            modeSwitchButton.Actioned += ReturnToScanControllerHandler;
 
             DoOnMain(() =>
             {

@@ -80,12 +80,12 @@ namespace Priralin.PumpController.Controllers
             // controller's view.
             this.View.AddView(scroll, -1, -1);
 
-            var horizontalStack = new LinearLayout(Activity);
-            horizontalStack.Orientation = Orientation.Vertical;
-            scroll.AddView(horizontalStack, -1, -1);
+            var verticalStack = new LinearLayout(Activity);
+            verticalStack.Orientation = Orientation.Vertical;
+            scroll.AddView(verticalStack, -1, -1);
 
 
-            horizontalStack.AddView(warningSign.AsNative(nativeView =>
+            verticalStack.AddView(warningSign.AsNative(nativeView =>
             {
 
             }), -1, -1, config =>
@@ -98,7 +98,7 @@ namespace Priralin.PumpController.Controllers
             });
 
             // -2 is wrap content, so a title of two lines is given the height of both.
-            horizontalStack.AddView(titleLabel.AsNative(nativeView =>
+            verticalStack.AddView(titleLabel.AsNative(nativeView =>
             {
 
             }), -1, -2, config =>
@@ -107,7 +107,7 @@ namespace Priralin.PumpController.Controllers
                 config.SetMargins(Constants.SideMargin, Constants.PaddingHalved, Constants.SideMargin, Constants.PaddingHalved);
             });
 
-            horizontalStack.AddView(failureInfo.AsNative(nativeView =>
+            verticalStack.AddView(failureInfo.AsNative(nativeView =>
             {
 
             }), -1, -1, config =>
