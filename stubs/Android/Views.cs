@@ -24,8 +24,6 @@ namespace Android.Views
 	public enum GravityFlags
 	{
 		CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80, Start = 8388611, End = 8388613,
-		// Not in Android; ModalOverlayController.cs uses it (notes/android-surface.md §0).
-		TopRight = Top | Right,
 	}
 
 	[Flags]

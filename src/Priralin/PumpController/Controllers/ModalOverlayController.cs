@@ -148,7 +148,7 @@ namespace Priralin.PumpController.Controllers {
 
 			// The close button is added after the backgrounds so it draws above them.
 			View.AddView(closeButton.AsNative(), -2, -2, config => {
-				config.Gravity = Android.Views.GravityFlags.TopRight;
+				config.Gravity = Android.Views.GravityFlags.Top | Android.Views.GravityFlags.Right;
 				config.SetMargins(0, Constants.SideMargin, Constants.SideMargin, 0);
 			});
 
