@@ -177,8 +177,7 @@ namespace Priralin.PumpController.Controllers
 			}
 		}
 		void ScheduleSettingsButtonTapped (object sender, EventArgs e) {
-			NavigationController controller = new NavigationController(this.Activity, new ScheduleModeSettingsController(Activity), true);
-			this.PresentController (controller);
+			this.PresentController (new NavigationController(this.Activity, new ScheduleModeSettingsController(Activity), true));
 		}
 
 		void OnHeartbeatPulse(object sender, EventArgs e) {
@@ -286,8 +285,8 @@ namespace Priralin.PumpController.Controllers
 				// = 0 gives 10 + (-69) = -59. The Max with MinSpeed below lifts such values to
 				// MinSpeed.
 				var modOut = (10 + ((-(24 * ((i % 24) + 1)) + i + 1) * 3) % 72);
-				var value = Math.Max(Settings.MinSpeed, modIn);
-				var value2 = Math.Max(Settings.MinSpeed, modOut);
+				var startSpeed = Math.Max(Settings.MinSpeed, modIn);
+				var finishSpeed = Math.Max(Settings.MinSpeed, modOut);
 				int pattern;
 				switch (i)
 				{
@@ -298,7 +297,7 @@ namespace Priralin.PumpController.Controllers
 
 					case 123:
 					case 147:
-						pattern = value;
+						pattern = startSpeed;
 						break;
 
 					case 148:
@@ -306,17 +305,16 @@ namespace Priralin.PumpController.Controllers
 						pattern = Settings.MinSpeed;
 						break;
 					default:
-						pattern = value + value2 - Settings.MinSpeed;
+						pattern = startSpeed + finishSpeed - Settings.MinSpeed;
 						break;
 				}
 				// When both waves sit above MinSpeed the first wave is used as is. Otherwise the
 				// per-hour switch above picks the value.
-				weekModeDisplayData[i] = Settings.MinSpeed != value && Settings.MinSpeed != value2 ? value : pattern;
+				weekModeDisplayData[i] = Settings.MinSpeed != startSpeed && Settings.MinSpeed != finishSpeed ? startSpeed : pattern;
 			}
-			var weekday = ((int)Models.Schedule.Instance.PumpDayOfWeek() * 24);
 			// This assigns a new array to the field rather than writing into the existing one,
 			// unlike the pump path, which fills dayModeDisplayData in place.
-			dayModeDisplayData = weekModeDisplayData.SubArray(weekday, 24);
+			dayModeDisplayData = weekModeDisplayData.SubArray((int)Models.Schedule.Instance.PumpDayOfWeek() * 24, 24);
 		}
 
 		public override void OnViewLoadedNative ()
@@ -324,28 +322,28 @@ namespace Priralin.PumpController.Controllers
 		    
 			base.OnViewLoadedNative ();
 
-			var logoContainerView = new LinearLayout (this.Activity) { Orientation = Orientation.Vertical };
+			var verticalLayout = new LinearLayout (this.Activity) { Orientation = Orientation.Vertical };
 
-			((ViewGroup)this.View).AddView(logoContainerView,
+			this.View.AddView(verticalLayout,
 		    ViewGroup.LayoutParams.MatchParent,
 		    ViewGroup.LayoutParams.MatchParent);
 
-			((ViewGroup)logoContainerView).AddView( this.titleLabel.AsNative(),
+			verticalLayout.AddView( this.titleLabel.AsNative(),
 				ViewGroup.LayoutParams.MatchParent,
 				 DroidExtensions.dp(20));
 			
-			((ViewGroup)logoContainerView).AddView( this.cycleLabel.AsNative(),
+			verticalLayout.AddView( this.cycleLabel.AsNative(),
 				ViewGroup.LayoutParams.MatchParent,
 				 DroidExtensions.dp(20));
 		
 			
-			((FrameLayout)View).AddView(this.scheduleSettingsButton.AsNative(), DroidExtensions.dp(44), DroidExtensions.dp(44), config => {
+			View.AddView(this.scheduleSettingsButton.AsNative(), DroidExtensions.dp(44), DroidExtensions.dp(44), config => {
 				config.Gravity = GravityFlags.Right;
 			});
 
 			this.miniViewFrameLayout = new FrameLayout(this.Activity);
 
-			logoContainerView.AddView(this.miniViewFrameLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config =>
+			verticalLayout.AddView(this.miniViewFrameLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config =>
 			{
 				config.TopMargin = Constants.PaddingHalved;
 			});
@@ -356,7 +354,7 @@ namespace Priralin.PumpController.Controllers
 		
 			LinearLayout speedAndFlowContainer = new LinearLayout(Activity) { Orientation = Orientation.Horizontal };
 			
-			logoContainerView.AddView(speedAndFlowContainer,
+			verticalLayout.AddView(speedAndFlowContainer,
 				ViewGroup.LayoutParams.MatchParent,  ViewGroup.LayoutParams.MatchParent, config => {
 				config.TopMargin = DroidExtensions.dp(8);
 				config.LeftMargin = DroidExtensions.dp(30);
