@@ -644,8 +644,7 @@ namespace Priralin.PumpController.Controllers
             // 11 speed rows in each column
             for (var row = 0; row < 11; ++row)
             {
-                var setPos = new Position(position.Section, row);
-                updates.Add(setPos);
+                updates.Add(new Position(position.Section, row));
             }
 
             // redraw this column
@@ -694,44 +693,43 @@ namespace Priralin.PumpController.Controllers
             // The collection view is the entire schedule, being both 7x 24h arrays. At the moment all cells are selectable strips.
             // when joined in a line, they count as one view, and the borders share space between them. As such, the actual view is smaller
             // than each isolated cell would count for. The map is the entire schedule being drawn into a single cell
-            var collectionViewWidth = (ScheduleItemView.ItemWidth + borderWidth * 2) * 24f - borderWidth;
 
             (Activity as XAppCompatActivity).BackPressed += BackPressed;
             var linearLayout = new LinearLayout(Activity) { Orientation = Orientation.Vertical, WeightSum = 4 };
-            ((ViewGroup)View).AddView(linearLayout);
+            View.AddView(linearLayout);
 
             // top
             linearLayout.AddView(cycleMode.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, (LinearLayout.LayoutParams config) =>
                 {
-                    ((ViewGroup.MarginLayoutParams)config).SetMargins(Constants.Padding, Constants.SideMargin, Constants.Padding, Constants.SideMargin);
+                    config.SetMargins(Constants.Padding, Constants.SideMargin, Constants.Padding, Constants.SideMargin);
                     config.Weight = 1;
                 });
 
             speedAxisLabel.AsNative<XLabel>().VerticalGravity = VerticalGravity.Bottom;
             linearLayout.AddView(speedAxisLabel.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, (LinearLayout.LayoutParams config) =>
             {
-                ((ViewGroup.MarginLayoutParams)config).LeftMargin = Constants.PaddingHalved / 2;
-                ((ViewGroup.MarginLayoutParams)config).TopMargin = Constants.PaddingHalved / 2;
+                config.LeftMargin = Constants.PaddingHalved / 2;
+                config.TopMargin = Constants.PaddingHalved / 2;
             });
 
             // the main collection view is the schedule and the 0-9 entry panels, 
-            var linearLayout2 = new FrameLayout(Activity) {  };
-            linearLayout.AddView(linearLayout2, ViewGroup.LayoutParams.MatchParent, (int)CollectionView.ViewHeight(), (LinearLayout.LayoutParams config) => {
+            var gridFrameLayout = new FrameLayout(Activity) {  };
+            linearLayout.AddView(gridFrameLayout, ViewGroup.LayoutParams.MatchParent, (int)CollectionView.ViewHeight(), (LinearLayout.LayoutParams config) => {
 
             });
-            var linearLayout4 = new LinearLayout(Activity) { Orientation = Orientation.Horizontal };
+            var scaleAndGridLayout = new LinearLayout(Activity) { Orientation = Orientation.Horizontal };
 
             // the scale stops one row (of eleven) above the bottom
-            linearLayout4.AddView(verticalScale, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent,
+            scaleAndGridLayout.AddView(verticalScale, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent,
                 (LinearLayout.LayoutParams config) => {
-                    ((ViewGroup.MarginLayoutParams)config).SetMargins(1.dp(), 0, 2.dp(), (int)(CollectionView.ViewHeight() * (1f / 11f)));
+                    config.SetMargins(1.dp(), 0, 2.dp(), (int)(CollectionView.ViewHeight() * (1f / 11f)));
                 });
 
-            linearLayout4.AddView(collectionView.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
-            linearLayout2.AddView(linearLayout4, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
+            scaleAndGridLayout.AddView(collectionView.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
+            gridFrameLayout.AddView(scaleAndGridLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
             {
                 config.Gravity = GravityFlags.Center;
-                ((ViewGroup.MarginLayoutParams)config).TopMargin = 3.dp();
+                config.TopMargin = 3.dp();
             });
 
             var colorsR = new int[] { BrandColour.Shadow.AndroidColourInt(), Colour.Transparent.AndroidColourInt() };
@@ -741,9 +739,9 @@ namespace Priralin.PumpController.Controllers
             rightFade.AsNative().SetBackgroundDrawable(gdR);
             // The fades overlay the grid edges to hint at more content; ScrolledNative hides
             // whichever side has nothing left to scroll to.
-            linearLayout2.AddView(rightFade.AsNative(), 35.dp(), ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
+            gridFrameLayout.AddView(rightFade.AsNative(), 35.dp(), ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
             {
-                ((ViewGroup.MarginLayoutParams)config).SetMargins(0, 0, 0, 0);
+                config.SetMargins(0, 0, 0, 0);
                 config.Gravity = GravityFlags.Right;
             });
 
@@ -752,9 +750,9 @@ namespace Priralin.PumpController.Controllers
             gdL.SetOrientation(Android.Graphics.Drawables.GradientDrawable.Orientation.LeftRight);
             gdL.SetColors(colorsL);
             leftFade.AsNative().SetBackgroundDrawable(gdL);
-            linearLayout2.AddView(leftFade.AsNative(), 35.dp(), ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
+            gridFrameLayout.AddView(leftFade.AsNative(), 35.dp(), ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
             {
-                ((ViewGroup.MarginLayoutParams)config).SetMargins(15.dp(), 0, 0, 0);
+                config.SetMargins(15.dp(), 0, 0, 0);
                 config.Gravity = GravityFlags.Left;
             });
 
@@ -762,7 +760,7 @@ namespace Priralin.PumpController.Controllers
             // days of the week in week mode, subdivided into the 24 entry columns 
             linearLayout.AddView(this.dayBar, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, (LinearLayout.LayoutParams config) =>
             {
-                ((ViewGroup.MarginLayoutParams)config).SetMargins(20.dp(), 0, 0, 0);
+                config.SetMargins(20.dp(), 0, 0, 0);
                 config.Weight = 1;
             }
             );
@@ -773,7 +771,7 @@ namespace Priralin.PumpController.Controllers
                 dayBar.AddView(dayLabels[i].AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, (FrameLayout.LayoutParams config) =>
                 {
                     config.Gravity = GravityFlags.Left;
-                    ((ViewGroup.MarginLayoutParams)config).LeftMargin = Constants.SideMargin;
+                    config.LeftMargin = Constants.SideMargin;
                 });
                 // All labels start hidden; the one for the visible day is shown once the layout is
                 // built below.
@@ -784,13 +782,13 @@ namespace Priralin.PumpController.Controllers
             // bottom mini preview
             linearLayout.AddView(this.miniViewFrameLayout, ViewGroup.LayoutParams.MatchParent, miniViewHeight.dp(), (LinearLayout.LayoutParams config) =>
             {
-                ((ViewGroup.MarginLayoutParams)config).SetMargins(Constants.SideMargin, Constants.PaddingHalved, Constants.SideMargin, Constants.SideMargin);
+                config.SetMargins(Constants.SideMargin, Constants.PaddingHalved, Constants.SideMargin, Constants.SideMargin);
                 config.Weight = 1;
             });
 
             miniViewFrameLayout.AddView(miniView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
             {
-                ((ViewGroup.MarginLayoutParams)config).TopMargin = borderWidth;
+                config.TopMargin = borderWidth;
             });
 
             // position indicator on the mini view
@@ -805,7 +803,7 @@ namespace Priralin.PumpController.Controllers
             miniViewFrameLayout.AddView(miniMapPositionIndicator.AsNative(), (int)(IndicatorScale() * miniViewWidth), miniViewHeight.dp()-Constants.ScheduleMiniViewTextAllowance,
                 (FrameLayout.LayoutParams config) =>
                 {
-                    ((ViewGroup.MarginLayoutParams)config).SetMargins(0, 0, 0, Constants.ScheduleMiniViewTextAllowance-2*borderWidth);
+                    config.SetMargins(0, 0, 0, Constants.ScheduleMiniViewTextAllowance-2*borderWidth);
                 });
 
             // The value at the top left divided by 12 rows and 24 hours gives the day index; 600
@@ -844,8 +842,6 @@ namespace Priralin.PumpController.Controllers
             this.collectionView.Reload();
             dayBar.Show(Settings.IsWeekMode);
             miniView.Reload(Activity, Settings.IsWeekMode ? weekModeDisplayData : dayModeDisplayData);
-            // UI indicator bar
-            var targetWidth = Constants.ScreenWidth * IndicatorScale();
             // The indicator is removed and re-added because its width depends on the hour count,
             // which just changed between 24 and 168.
             miniViewFrameLayout.RemoveView(miniMapPositionIndicator.AsNative());
@@ -858,7 +854,7 @@ namespace Priralin.PumpController.Controllers
             miniViewFrameLayout.AddView(miniMapPositionIndicator.AsNative(), (int)(IndicatorScale() * miniViewWidth), miniViewHeight.dp() - Constants.ScheduleMiniViewTextAllowance,
                 (FrameLayout.LayoutParams config) =>
                 {
-                    ((ViewGroup.MarginLayoutParams)config).SetMargins(0, 0, 0, Constants.ScheduleMiniViewTextAllowance - 2 * borderWidth);
+                    config.SetMargins(0, 0, 0, Constants.ScheduleMiniViewTextAllowance - 2 * borderWidth);
                 });
         }
 
@@ -963,8 +959,7 @@ namespace Priralin.PumpController.Controllers
         {
             // Ratio of the mini view width to the full grid width, e.g. 24 hours gives a scale
             // seven times larger than 168.
-            var scale = (float)miniViewWidth / CollectionViewWidth();
-            return scale;
+            return (float)miniViewWidth / CollectionViewWidth();
         }
 
         private int miniViewWidth => (Constants.ScreenWidth).dp() - 2 * Constants.SideMargin;

@@ -392,7 +392,7 @@ namespace Priralin.PumpController.Controllers
         /// </summary>
         private void ReloadData()
         {
-            flowRateUnitsControl.AsNative<Views.XSegmentedControl>().SelectedSegment = (int?)Settings.FlowUnits ?? 0;
+            flowRateUnitsControl.SelectedSegment = (int?)Settings.FlowUnits ?? 0;
             externalTimerToggle.AsNative<XToggleSwitch>().On = Settings.MinSpeed > 0;
             if (Settings.PCBVersion == null)
             {
