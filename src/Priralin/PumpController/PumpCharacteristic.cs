@@ -193,9 +193,8 @@ namespace Priralin.PumpController
 
         public static async Task<int> GetPumpSerialAsync()
         {
-            int serial = await GetCharacteristicIntAsync (PriralinUUID.ServicePumpControl,
+            return await GetCharacteristicIntAsync (PriralinUUID.ServicePumpControl,
                 PriralinUUID.SerialNumber, 0, "Serial");
-            return serial;
         }
 
         /// <summary>
@@ -236,8 +235,7 @@ namespace Priralin.PumpController
             const int checkFail = 55;
             int fault = await GetCharacteristicIntAsync(PriralinUUID.ServicePumpControl,
                 PriralinUUID.ActiveFaultStatus, checkFail, "Motor Fault");
-            var faultEnum = (MotorFault.FaultStatus)fault;
-            return faultEnum;
+            return (MotorFault.FaultStatus)fault;
         }
 
         public static async Task<int> GetBackwashMaxSpeedAsync()
@@ -488,9 +486,8 @@ namespace Priralin.PumpController
         public static async Task<bool> WriteMaxBackwashSpeedAsync (int backwashSpeed)
         {
             try {
-                bool success = await WriteBytesAsync (PriralinUUID.ServicePumpControl, PriralinUUID.MaxBackwashSpeed,
+                return await WriteBytesAsync (PriralinUUID.ServicePumpControl, PriralinUUID.MaxBackwashSpeed,
                     new byte[] { (byte) (backwashSpeed * 10), 0 }, "Max Backwash Speed");
-                return success;
             }
             catch (CharacteristicReadException) {
                 return false;
@@ -500,21 +497,19 @@ namespace Priralin.PumpController
         public static async Task<bool> WriteMinBackwashSpeedAsync (int backwashSpeed)
         {
             try {
-                bool success = await WriteBytesAsync (PriralinUUID.ServicePumpControl, PriralinUUID.MinBackwashSpeed,
+                return await WriteBytesAsync (PriralinUUID.ServicePumpControl, PriralinUUID.MinBackwashSpeed,
                     new byte[] { (byte) (backwashSpeed * 10), 0 }, "Min Backwash Speed");
-                return success;
             }
             catch (CharacteristicReadException) {
                 return false;
             }
         }
 
-        public static async Task<bool> WritePrimeSpeedAsync (int backwashSpeed)
+        public static async Task<bool> WritePrimeSpeedAsync (int primeSpeed)
         {
             try {
-                bool success = await WriteBytesAsync (PriralinUUID.ServicePumpControl, PriralinUUID.PrimeSpeed,
-                    new byte[] { (byte) (backwashSpeed * 10), 0 }, "Prime Speed");
-                return success;
+                return await WriteBytesAsync (PriralinUUID.ServicePumpControl, PriralinUUID.PrimeSpeed,
+                    new byte[] { (byte) (primeSpeed * 10), 0 }, "Prime Speed");
             }
             catch (CharacteristicReadException) {
                 return false;
