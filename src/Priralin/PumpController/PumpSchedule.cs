@@ -75,15 +75,14 @@ namespace Priralin.PumpController
 
           // Hold off on sending new commands before read from pump is complete
           await Task.Delay(40);
-          var dt = await bankChar.WriteAsync(bankArr);
-          var @do = dt;
+          var bankSelected = await bankChar.WriteAsync(bankArr);
 
           // Hold off on sending new commands before read from pump is complete
           await Task.Delay(40);
 
           // Read schedule data; after a failed bank select the data is another bank's, so the
           // attempt counts as a failed read
-          scheduleData = dt ? await dataChar.ReadAsync() : checkData;
+          scheduleData = bankSelected ? await dataChar.ReadAsync() : checkData;
 
           // If we read back data that is different from empty data, break loop and return schedule
           if (!scheduleData.SequenceEqual(checkData))
@@ -217,17 +216,17 @@ namespace Priralin.PumpController
             {
               // Create 56 byte packet to send same schedule data to accompanying winter bank
               // Summer banks 1-10, Winter banks 11-20
-              byte[] winterData = { 0xAA, (byte)(bank + 10) };
+              byte[] winterHeader = { 0xAA, (byte)(bank + 10) };
 
-              winterData.CopyTo(completeWinter, 0);
+              winterHeader.CopyTo(completeWinter, 0);
 
               if (data.Length == correctLength.Length)
               {
-                data.CopyTo(completeWinter, winterData.Length);
+                data.CopyTo(completeWinter, winterHeader.Length);
               }
               else
               {
-                correctLength.CopyTo(completeWinter, winterData.Length);
+                correctLength.CopyTo(completeWinter, winterHeader.Length);
               }
 
               // Write winter schedule data;
