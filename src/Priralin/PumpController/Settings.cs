@@ -86,19 +86,19 @@ namespace Priralin.PumpController
                 // skipped pair is not removed from the store.
                 for (int i = 0; i < storedArray.Length - 1; i += 2) {
                     Guid guid = new Guid();
-                    int n = 0;
+                    int minSpeed = 0;
                     try {
                         guid = Guid.Parse(storedArray[i]);
-                        n = int.Parse(storedArray[i + 1]);
+                        minSpeed = int.Parse(storedArray[i + 1]);
                         if (!storedValue.ContainsKey(guid)) {
-                            storedValue.Add(guid, n);
+                            storedValue.Add(guid, minSpeed);
                         }
                         else {
                             // The first occurrence of a guid wins. Later ones are dropped and the
                             // cleaned map is written back once the loop ends.
                             setValue = true; // remove the duplicate from the get earlier
                         }
-                        Log.Debug($"{i / 2 + 1}: {guid} \t MinSpeed: {n}");
+                        Log.Debug($"{i / 2 + 1}: {guid} \t MinSpeed: {minSpeed}");
                     }
                     catch (Exception ex) {
                         Log.Warning($"(Settings) Could not parse! {ex.Message}");
@@ -117,14 +117,14 @@ namespace Priralin.PumpController
                     int i = 0;
                     // Two slots per entry. For example, 3 pumps give a 6-string array in
                     // dictionary enumeration order.
-                    string[] tmp = new string[value.Count * 2];
+                    string[] storedArray = new string[value.Count * 2];
                     foreach (var item in value) {
-                        tmp[i * 2] = item.Key.ToString();
-                        tmp[i * 2 + 1] = item.Value.ToString();
+                        storedArray[i * 2] = item.Key.ToString();
+                        storedArray[i * 2 + 1] = item.Value.ToString();
                         Log.Debug($"{i}: {item.Key}  \tMinSpeed: {item.Value}");
                         i++;
                     }
-                    SettingsStore.SetStringArray("PumpsAndMinSpeeds", tmp);
+                    SettingsStore.SetStringArray("PumpsAndMinSpeeds", storedArray);
                 }
                 else {
                     Log.Debug("Set KnownPumpsAndMinSpeeds: null");
@@ -548,8 +548,7 @@ namespace Priralin.PumpController
             // is never taken.
             if (oneSettingRead && settingsRead != 5 && tryAgain < 1)
             {
-                bool retSuccess = await ReadAndInitialisePumpSettingsAsync(alwaysGetSettings: true, tryAgain: --tryAgain);
-                return retSuccess;
+                return await ReadAndInitialisePumpSettingsAsync(alwaysGetSettings: true, tryAgain: --tryAgain);
             }
             else
             {
@@ -597,8 +596,7 @@ namespace Priralin.PumpController
             if (MaxBackwashSpeed == 0 || MinBackwashSpeed == 0 || MaxAndPrimeSpeed == 0)
             {
                 Log.Warning("(PumpSettings) Uninitialised pump settings detected!!");
-                bool success = await ReadAndInitialisePumpSettingsAsync(alwaysGetSettings: true, tryAgain: 0);
-                return success;
+                return await ReadAndInitialisePumpSettingsAsync(alwaysGetSettings: true, tryAgain: 0);
             }
             else
             {
