@@ -152,7 +152,7 @@ namespace Priralin.PumpController
                             await ScanForDevicesAsync();
                             break;
                         case 3:
-                            var ge = (Exception)e;
+                            var ge = e;
                             // Only "device not found" messages lead to a rescan; any other general
                             // exception is logged and the method returns the current IsConnected,
                             // normally false.
@@ -502,7 +502,7 @@ namespace Priralin.PumpController
 
             // Only fine location is checked and requested; the coarse entry in the array is never
             // used.
-            if ((int)Android.Support.V4.Content.ContextCompat.CheckSelfPermission(activity, PermissionsLocation[1]) != (int)Android.Content.PM.Permission.Granted)
+            if (Android.Support.V4.Content.ContextCompat.CheckSelfPermission(activity, PermissionsLocation[1]) != Android.Content.PM.Permission.Granted)
             {
                 if (ActivityCompat.ShouldShowRequestPermissionRationale(activity, PermissionsLocation[1]))
                 {
