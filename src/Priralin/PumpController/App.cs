@@ -29,7 +29,7 @@ namespace Priralin.PumpController
         {
             base.OnCreate();
             Instance = this;
-            // Runs the app's own string overrides (001 Strings) into the tables before the first
+            // Runs the app's own string overrides (Strings) into the tables before the first
             // lookup.
             new Strings();
 

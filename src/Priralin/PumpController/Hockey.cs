@@ -1,7 +1,7 @@
 using HockeyApp.Android;
 using HockeyApp.Android.Metrics;
 using Android.Content;
-using AAPT = Android.Support.V7.App;
+using AppCompat = Android.Support.V7.App;
 
 namespace Priralin.PumpController
 {
@@ -17,12 +17,12 @@ namespace Priralin.PumpController
             MetricsManager.Register(App.Instance, "HOCKEYAPP_APP_ID_PLACEHOLDER");
         }
 
-        public static void RegisterCrashes(AAPT.AppCompatActivity activity)
+        public static void RegisterCrashes(AppCompat.AppCompatActivity activity)
         {
             CrashManager.Register(activity, "HOCKEYAPP_APP_ID_PLACEHOLDER");
         }
 
-        public static void RegisterUpdates(AAPT.AppCompatActivity activity)
+        public static void RegisterUpdates(AppCompat.AppCompatActivity activity)
         {
             // hockey App doesn't allow for auto update packages
         }
