@@ -327,7 +327,7 @@ namespace Priralin.PumpController.Models
                         // stored 75 counts as 7, and anything from 110 up is out of range.
                         byte speed = (byte)(cleanedByteData[bank][Pos + 2] / 10.0);
 
-                        var duplicateInverse = false;
+                        var duplicateInSummer = false;
                         var duplicateInWinter = false;
 
                         // Banks 0 to 9 are checked only against times kept earlier in banks 0 to
@@ -336,7 +336,7 @@ namespace Priralin.PumpController.Models
                         // index order, so the first occurrence wins.
                         if (bank < 10)
                         {
-                            duplicateInverse = allTimes.Contains(timeMins);
+                            duplicateInSummer = allTimes.Contains(timeMins);
                         }
                         else
                         {
@@ -344,9 +344,9 @@ namespace Priralin.PumpController.Models
                         }
 
                         // 10080 itself, the end of the week, is accepted.
-                        if (timeMins > 10080 || speed > 10 || isBlank||duplicateInverse || duplicateInWinter)
+                        if (timeMins > 10080 || speed > 10 || isBlank||duplicateInSummer || duplicateInWinter)
                         {
-                            Log.Verbose($"Blanking bank {bank,-3}, position {Pos,-2}:: time: {timeMins,-5} (time Hex: {cleanedByteData[bank][Pos]:X2} {cleanedByteData[bank][Pos + 1]:X2} speed: {cleanedByteData[bank][Pos + 2]:X2}) :: because… {(timeMins > 10080 ? " Time Out Of Range" : "")} {(isBlank ? " All Blank" : "")} {(duplicateInverse ? " Summer Duplicate" : "")} {(duplicateInWinter ? " Winter Duplicate" : "")} {(speed > 10 ? " SpeedOutOfRange" : "")}  ");
+                            Log.Verbose($"Blanking bank {bank,-3}, position {Pos,-2}:: time: {timeMins,-5} (time Hex: {cleanedByteData[bank][Pos]:X2} {cleanedByteData[bank][Pos + 1]:X2} speed: {cleanedByteData[bank][Pos + 2]:X2}) :: because… {(timeMins > 10080 ? " Time Out Of Range" : "")} {(isBlank ? " All Blank" : "")} {(duplicateInSummer ? " Summer Duplicate" : "")} {(duplicateInWinter ? " Winter Duplicate" : "")} {(speed > 10 ? " SpeedOutOfRange" : "")}  ");
                             cleanedByteData[bank][Pos] = 255;
                             cleanedByteData[bank][Pos + 1] = 255;
                             cleanedByteData[bank][Pos + 2] = 0;
@@ -445,9 +445,7 @@ namespace Priralin.PumpController.Models
 
                 if (ScheduleChanged != null)
                 {
-                    var eventArgs = new ScheduleChangedEventArgs(true);
-
-                    ScheduleChanged(this, eventArgs);
+                    ScheduleChanged(this, new ScheduleChangedEventArgs(true));
                 }
 
             } else {
@@ -493,19 +491,19 @@ namespace Priralin.PumpController.Models
             
             // This is a deep copy. Each bank gets its own array, so later edits to one buffer do
             // not reach the other.
-            var cleanedByteData = new byte[dataIn.Length][];
+            var copiedByteData = new byte[dataIn.Length][];
 
             for (byte bank = 0; bank < dataIn.Length; bank++){
                 
-                cleanedByteData[bank] = new byte[dataIn[bank].Length];
+                copiedByteData[bank] = new byte[dataIn[bank].Length];
                 
                 for (byte Pos = 0; Pos < dataIn[bank].Length; Pos++)
                 {
-                    cleanedByteData[bank][Pos] = dataIn[bank][Pos];
+                    copiedByteData[bank][Pos] = dataIn[bank][Pos];
                 }
             }
 
-           return cleanedByteData;
+           return copiedByteData;
         }
 
         /// <summary>
@@ -817,29 +815,29 @@ namespace Priralin.PumpController.Models
                         if (newBankIndex < 10)
                         {
                             // Create a new 'array' len = n+1                       
-                            var newBankNum = new byte[newBank + 1][];
+                            var resizedByteData = new byte[newBank + 1][];
 
                             // Copy data from the original array to the new resized array
                             for(int i=0;i<NewByteData.Length;i++){
 
                                 for(int j=0;j<NewByteData[i].Length;j++){
-                                    newBankNum[i][j] = NewByteData[i][j];
+                                    resizedByteData[i][j] = NewByteData[i][j];
                                 }
                             }
 
                             // Write the start of the news bank (prefix & init bank reference)
-                            newBankNum[newBank][0] = 170;
-                            newBankNum[newBank][1] = newBankIndex;
+                            resizedByteData[newBank][0] = 170;
+                            resizedByteData[newBank][1] = newBankIndex;
 
                             // Encode the time byte array
                             byte[] bytesTimeSpeed = ScheduleTriplet(newEntry);
 
                             for (int triplet = 0; triplet < 3; triplet++)
                             {                                       
-                                newBankNum[newBank][2+triplet] = bytesTimeSpeed[triplet];
+                                resizedByteData[newBank][2+triplet] = bytesTimeSpeed[triplet];
                             }
 
-                            NewByteData = CopyByteData(newBankNum);
+                            NewByteData = CopyByteData(resizedByteData);
                         }
                     }
                 }
@@ -1034,16 +1032,16 @@ namespace Priralin.PumpController.Models
                 return;
             }
 
-            foreach (var ScheduleItem in scheduleList)
+            foreach (var scheduleItem in scheduleList)
             {
-                int remainder = ScheduleItem.MinutesSinceStartOfWeek;
+                int remainder = scheduleItem.MinutesSinceStartOfWeek;
                 // 10080 gives 7, which is outside Day and prints as the number.
                 var day = (Day)(remainder / 1440); // returns whole part of the division (discards remainder)
                 remainder -= (int)day * 1440;  // multiply back up by the divisor and subtract that from original number = REMAINDER
                 int hour = remainder / 60;
                 remainder -= hour * 60;
 
-                Log.Verbose($"weekMinutes: {ScheduleItem.MinutesSinceStartOfWeek,-5} [{(byte)(ScheduleItem.MinutesSinceStartOfWeek>>8):X2} {(byte)ScheduleItem.MinutesSinceStartOfWeek:X2}]  Speed: {ScheduleItem.Speed,-4}D: {day,-9} H: {hour,-4} M: {remainder,-5}");
+                Log.Verbose($"weekMinutes: {scheduleItem.MinutesSinceStartOfWeek,-5} [{(byte)(scheduleItem.MinutesSinceStartOfWeek>>8):X2} {(byte)scheduleItem.MinutesSinceStartOfWeek:X2}]  Speed: {scheduleItem.Speed,-4}D: {day,-9} H: {hour,-4} M: {remainder,-5}");
             }
         }
 
@@ -1053,9 +1051,7 @@ namespace Priralin.PumpController.Models
         /// <returns>The time difference_ pump2 phone async.</returns>
         async Task DetermineTimeDifference_Pump2PhoneAsync(){
             
-            var pumpTimeRaw = await PumpCharacteristic.GetPumpDateTimeAsync();
-
-            var pumpTime = pumpTimeRaw;
+            var pumpTime = await PumpCharacteristic.GetPumpDateTimeAsync();
 
             var localTime = DateTime.Now;
 
