@@ -93,9 +93,7 @@ namespace Priralin.PumpController.Views
         private (CellType cellType, Position position) GetTypeAndPosition(int position)
         {
             // Past the end this returns the default tuple: a Row cell with a null position.
-            var wizard = _positionTypes.ElementAtOrDefault(position);
-
-            return wizard;
+            return _positionTypes.ElementAtOrDefault(position);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)

@@ -61,11 +61,11 @@ namespace Priralin.PumpController.Views
             {
                 Settings.PumpModel = PumpSettings.PumpModel.Unknown;
             }
-            var currentSpeed = PumpSettings.GetFlowRate(Settings.PumpModel.Value, currentValue).ToString();
+            var flowRate = PumpSettings.GetFlowRate(Settings.PumpModel.Value, currentValue).ToString();
             var flowUnit = PumpSettings.GetNameForFlowUnits(Settings.FlowUnits ?? 0);
             this.bottomLabel = new XLabel(context);
             this.bottomLabel.Font = BrandFont.Light(BrandFontSize.DonutSubtitle);
-            this.bottomLabel.Text = currentSpeed + " " + flowUnit;
+            this.bottomLabel.Text = flowRate + " " + flowUnit;
             this.bottomLabel.TextColour = BrandColour.TextMutedOnBackground;
 
             this.labelContainer = new LinearLayout(context);
@@ -114,10 +114,10 @@ namespace Priralin.PumpController.Views
             {
                 Settings.PumpModel = PumpSettings.PumpModel.Unknown;
             }
-            var currentSpeed = PumpSettings.GetFlowRate(Settings.PumpModel.Value, PumpSettings.CurrentManualSpeed);
+            var flowRate = PumpSettings.GetFlowRate(Settings.PumpModel.Value, PumpSettings.CurrentManualSpeed);
             // The custom format keeps one leading digit: a flow of 0 shows as 0, and 12.34 shows
             // as 12.3.
-            bottomLabel.Text = $"{currentSpeed:##0.#}" + " " + flowUnit;
+            bottomLabel.Text = $"{flowRate:##0.#}" + " " + flowUnit;
 
             this.percentage = ((float)PumpSettings.CurrentManualSpeed) / this.maxValue;
 

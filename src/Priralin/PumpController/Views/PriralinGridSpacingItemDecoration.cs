@@ -30,24 +30,24 @@ namespace Priralin.PumpController.Views
                 this.gridLayoutManager = (GridLayoutManager)parent.GetLayoutManager();
             }
 
-            int gridPadding = 12;
+            int spanCount = 12;
             int position = parent.GetChildAdapterPosition(view);
             int spanSize = gridLayoutManager.GetSpanSizeLookup().GetSpanSize(position);
             // Rows are treated as 12 spans wide, the same figure used below to split the spacing
             // across columns.
-            int spanIndex = gridLayoutManager.GetSpanSizeLookup().GetSpanIndex(position, gridPadding);
+            int spanIndex = gridLayoutManager.GetSpanSizeLookup().GetSpanIndex(position, spanCount);
             
             int itemCount = parent.GetAdapter().ItemCount;
             // This row test is computed but not used below.
-            Boolean isLastRow = spanSize == 1 ? (position+gridPadding-spanIndex > itemCount-1) : (position-spanIndex/spanSize > itemCount-1);
-            Boolean isFirstRow = this.gridLayoutManager.GetSpanSizeLookup().GetSpanGroupIndex(position, gridPadding) == 0;
+            Boolean isLastRow = spanSize == 1 ? (position+spanCount-spanIndex > itemCount-1) : (position-spanIndex/spanSize > itemCount-1);
+            Boolean isFirstRow = this.gridLayoutManager.GetSpanSizeLookup().GetSpanGroupIndex(position, spanCount) == 0;
 
             if (this.includeEdge)
             {
                 // With edges on, the left inset shrinks and the right inset grows across the row.
                 // For spacing 24 and span index 6 of 1, left is 12 and right is 14.
-                outRect.Left = horizontalSpacing - spanIndex * horizontalSpacing / gridPadding;
-                outRect.Right = (spanIndex + spanSize) * horizontalSpacing / gridPadding;
+                outRect.Left = horizontalSpacing - spanIndex * horizontalSpacing / spanCount;
+                outRect.Right = (spanIndex + spanSize) * horizontalSpacing / spanCount;
 
                 // Only the top gets spacing, so rows are separated from above and the last item
                 // has no bottom gap.
@@ -56,8 +56,8 @@ namespace Priralin.PumpController.Views
             }
             else
             {
-                outRect.Left = spanIndex * horizontalSpacing / gridPadding;
-                outRect.Right = horizontalSpacing - (spanIndex + spanSize) * horizontalSpacing / gridPadding;
+                outRect.Left = spanIndex * horizontalSpacing / spanCount;
+                outRect.Right = horizontalSpacing - (spanIndex + spanSize) * horizontalSpacing / spanCount;
                 outRect.Top = verticalSpacing;
             }
         }

@@ -36,7 +36,7 @@ namespace Priralin.PumpController.Views
 
             // Label is 44 dp wide, the same as ScheduleItemView.ItemWidth, so it lines up with the
             // cells; -2 is wrap content height.
-            View.AddView(hourLabel.AsNative(), DroidExtensions.dp(44), -2, config =>
+            View.AddView(hourLabel.AsNative(), ScheduleItemView.ItemWidth, -2, config =>
             {
                 config.SetMargins(0, 0, 0, 0);
             });

@@ -98,7 +98,7 @@ namespace Priralin.PumpController.Views
 
             // Converts the collection height from pixels back to dp, so the inner view takes one
             // fifteenth of it.
-            var viewHeight = ((float)CollectionView.ViewHeight() / DroidExtensions.dp(1));
+            var viewHeight = (CollectionView.ViewHeight() / DroidExtensions.dp(1));
 
             var gap = viewHeight / 15.0f;
 

@@ -57,20 +57,20 @@ namespace Priralin.PumpController.Views
             float widthMultiple = 32f;
 
             // Usable width in dp, the screen width minus both side margins.
-            int sideMargins = (int) (Constants.ScreenWidth - (2 * (Constants.SideMargin / DroidExtensions.dp(1))));
+            int usableWidth = Constants.ScreenWidth - (2 * (Constants.SideMargin / DroidExtensions.dp(1)));
 
             // Gap width as a fraction of the usable width, with each gap worth spacingScale bars:
             // n bars and n-1 gaps span n + (n-1)*s bar widths. With 24 bars and s=0.1, the gap is
             // 0.1/26.3, about 0.0038.
             float scaleWidth = spacingScale / (items * spacingScale + items - spacingScale);
 
-            float roundedWidth = (float)Math.Floor(scaleWidth * sideMargins);
+            float roundedWidth = (float)Math.Floor(scaleWidth * usableWidth);
 
             float totalGapWidth = roundedWidth * (items - 1);
 
             // Bar width in dp is floored to a multiple of 1/32 so that rounding never makes the
             // bars overflow.
-            var barWidthDp = DroidExtensions.dp((float)(Math.Floor((sideMargins - totalGapWidth) / items * widthMultiple) / widthMultiple));
+            var barWidthDp = DroidExtensions.dp((float)(Math.Floor((usableWidth - totalGapWidth) / items * widthMultiple) / widthMultiple));
             var spacingDp = DroidExtensions.dp(roundedWidth);
 
             _barHolders = new FrameLayout[items];
@@ -234,7 +234,7 @@ namespace Priralin.PumpController.Views
 
         public static int ViewHeight()
         {
-            return ((int)DroidExtensions.dp(Constants.ScreenHeight) - ((int)CollectionView.ViewHeight() + Constants.PaddingHalved) - (XSegmentedControl.DefaultHeight + (2 * Constants.SideMargin)) - (DaysBar.DefaultHeight) - Constants.StatusBarHeight) / DroidExtensions.dp(1);
+            return (DroidExtensions.dp(Constants.ScreenHeight) - ((int)CollectionView.ViewHeight() + Constants.PaddingHalved) - (XSegmentedControl.DefaultHeight + (2 * Constants.SideMargin)) - (DaysBar.DefaultHeight) - Constants.StatusBarHeight) / DroidExtensions.dp(1);
         }
 
         private static int BarHolderHeight()
