@@ -36,7 +36,7 @@ namespace Priralin.PumpController.Controllers
         private IContainerView miniMapPositionIndicator;
         private IContainerView tapView;
 
-        private bool _subscribedToBlueoothEvents;
+        private bool _subscribedToBluetoothEvents;
 
         private IContainerView rightFade;
         private IContainerView leftFade;
@@ -188,7 +188,7 @@ namespace Priralin.PumpController.Controllers
         {
             // The flag stops a second appearance from attaching each handler twice, which would
             // run the close path twice per event.
-            if (!_subscribedToBlueoothEvents)
+            if (!_subscribedToBluetoothEvents)
             {
                 BluetoothManager.Instance.Current.StateChanged += BLEStateChangeHandler;
                 BluetoothManager.Instance.Current.Adapter.DeviceConnectionLost += BLEConnectionLostHandler;
@@ -208,7 +208,7 @@ namespace Priralin.PumpController.Controllers
                         BluetoothManager.Instance.PumpFaultCharacteristic.ValueUpdated += PumpFaultEventHandler;
                     }
                 }
-                _subscribedToBlueoothEvents = true;
+                _subscribedToBluetoothEvents = true;
             }
         }
 
@@ -232,7 +232,7 @@ namespace Priralin.PumpController.Controllers
                 }
             }
             // Cleared so the next appearance subscribes again.
-            _subscribedToBlueoothEvents = false;
+            _subscribedToBluetoothEvents = false;
         }
 
         private void CancelButtonTapped(object sender, EventArgs e)

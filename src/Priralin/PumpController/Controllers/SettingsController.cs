@@ -41,7 +41,7 @@ namespace Priralin.PumpController.Controllers
         private ILabel backwashHelp;
         private readonly int backwashScaleMin = 1;
         private readonly int backwashScaleMax = 10;
-        private bool _subscribedToBlueoothEvents;
+        private bool _subscribedToBluetoothEvents;
         private bool drivingBackwashSliderFromPrimeSlider;
         private bool updatingPump;
         private Timer _backwashSendTimer;
@@ -282,7 +282,7 @@ namespace Priralin.PumpController.Controllers
             Log.Debug("(SettingsController) OnViewAppearingShared");
             // The flag stops a second subscription when the view reappears without having
             // disappeared. It keeps handlers from running twice.
-            if (!_subscribedToBlueoothEvents)
+            if (!_subscribedToBluetoothEvents)
             {
                 // Register for important Pump events
                 BluetoothManager.Instance.Current.StateChanged += BLEStateChangeHandler;
@@ -300,7 +300,7 @@ namespace Priralin.PumpController.Controllers
                     BluetoothManager.Instance.PumpFaultCharacteristic.ValueUpdated += PumpFaultEventHandler;
                 }
 
-                _subscribedToBlueoothEvents = true;
+                _subscribedToBluetoothEvents = true;
             }
             base.OnViewAppearingShared(animated);
         }
@@ -322,7 +322,7 @@ namespace Priralin.PumpController.Controllers
             {
                 BluetoothManager.Instance.PumpFaultCharacteristic.ValueUpdated -= PumpFaultEventHandler;
             }
-            _subscribedToBlueoothEvents = false;
+            _subscribedToBluetoothEvents = false;
         }
 
         public override void OnViewUnloadedShared()
@@ -1089,7 +1089,7 @@ namespace Priralin.PumpController.Controllers
             {
                 BluetoothManager.Instance.PumpFaultCharacteristic.ValueUpdated -= PumpFaultEventHandler;
             }
-            _subscribedToBlueoothEvents = false;
+            _subscribedToBluetoothEvents = false;
         }
 
         #endregion Bluetooth Events

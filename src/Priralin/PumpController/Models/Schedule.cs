@@ -137,7 +137,7 @@ namespace Priralin.PumpController.Models
             if(alsoUpdateModifiedData){
                 
                 // Update the modified schedule and output buffer (NB call after SettingsReadFromPump as well
-                NewSchedule = OriginalSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+                NewSchedule = OriginalSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
                 // Entries off the whole hour are dropped before the buffer is rebuilt. Their times
                 // are then blanked in NewByteData and removed from the pump on the next write.
                 RemoveNonWholeHourEntries();
@@ -193,7 +193,7 @@ namespace Priralin.PumpController.Models
 
             OriginalByteData = iFakeWeek;
             ParseScheduleFromByteData();
-            NewSchedule = OriginalSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+            NewSchedule = OriginalSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
             RemoveNonWholeHourEntries();
             UpdateByteDataFromSchedule();
 
@@ -441,7 +441,7 @@ namespace Priralin.PumpController.Models
                 OriginalByteData = CopyByteData(NewByteData);
                 // Together with the byte copy above, this makes the written schedule the new
                 // baseline. The next write then sends only banks changed after this point.
-                OriginalSchedule = NewSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+                OriginalSchedule = NewSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
 
                 if (ScheduleChanged != null)
                 {
@@ -608,7 +608,7 @@ namespace Priralin.PumpController.Models
 
                 if(NewSchedule == null){
                     // Set the modified schedule from the original
-                    NewSchedule = OriginalSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+                    NewSchedule = OriginalSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
                 }
 
                 prioritySchedule = NewSchedule;
@@ -663,10 +663,10 @@ namespace Priralin.PumpController.Models
 
             // Items are copied again so the stored list shares no objects with the working list.
             if(useOriginalSchedule){
-                OriginalSchedule = cloneSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+                OriginalSchedule = cloneSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
 
             } else {
-                NewSchedule = cloneSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+                NewSchedule = cloneSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
             }
         }
 
@@ -868,7 +868,7 @@ namespace Priralin.PumpController.Models
             // Ensure the List is initialised
             if(NewSchedule.Any() == false){
                 
-                NewSchedule = OriginalSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+                NewSchedule = OriginalSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
             }
 
             // Check whether the schedule already exists at that timeslot and update if it does
@@ -985,7 +985,7 @@ namespace Priralin.PumpController.Models
 
             cloneSchedule = NewSchedule.Except(nonWholeHourEntries).ToList();
 
-            NewSchedule = cloneSchedule.ConvertAll(schedeuleItem => new ScheduleItem(schedeuleItem.MinutesSinceStartOfWeek, schedeuleItem.Speed));
+            NewSchedule = cloneSchedule.ConvertAll(scheduleItem => new ScheduleItem(scheduleItem.MinutesSinceStartOfWeek, scheduleItem.Speed));
         }
 
         /// <summary>
