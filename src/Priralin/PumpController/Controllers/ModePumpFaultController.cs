@@ -5,7 +5,7 @@ using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using Android.Widget;
 using Android.Views;
-using DROID = WelbeBex.Xplat.UI.Droid.DroidExtensions;
+using DroidExtensions = WelbeBex.Xplat.UI.Droid.DroidExtensions;
 
 namespace Priralin.PumpController.Controllers
 {
@@ -93,7 +93,7 @@ namespace Priralin.PumpController.Controllers
                 config.Gravity = GravityFlags.CenterHorizontal;
                 // A negative top margin pulls the warning sign 45 dp up past the top edge of the
                 // stack.
-                var topMargin = -DROID.dp(45);
+                var topMargin = -DroidExtensions.dp(45);
                 config.SetMargins(Constants.SideMargin, topMargin , Constants.SideMargin, Constants.PaddingHalved);
             });
 

@@ -4,7 +4,7 @@ using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using Android.Widget;
 using Android.Views;
-using DROID = WelbeBex.Xplat.UI.Droid.DroidExtensions;
+using DroidExtensions = WelbeBex.Xplat.UI.Droid.DroidExtensions;
 
 namespace Priralin.PumpController.Controllers
 {
@@ -107,7 +107,7 @@ namespace Priralin.PumpController.Controllers
             {
 
 
-            }), -1 - DROID.dp(Constants.PaddingDoubled), -1 - DROID.dp(Constants.PaddingDoubled) * 4, config =>
+            }), -1 - DroidExtensions.dp(Constants.PaddingDoubled), -1 - DroidExtensions.dp(Constants.PaddingDoubled) * 4, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
 
@@ -121,7 +121,7 @@ namespace Priralin.PumpController.Controllers
             bottomStack.AddView(connected.AsNative(nativeView =>
             {
 
-            }), -1 - DROID.dp(Constants.PaddingDoubled), DROID.dp(12), config =>
+            }), -1 - DroidExtensions.dp(Constants.PaddingDoubled), DroidExtensions.dp(12), config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.Padding, Constants.Padding, 0);
@@ -130,7 +130,7 @@ namespace Priralin.PumpController.Controllers
             bottomStack.AddView(pumpModelName.AsNative(nativeView =>
             {
 
-            }), -1 - DROID.dp(Constants.PaddingDoubled), DROID.dp(26), config =>
+            }), -1 - DroidExtensions.dp(Constants.PaddingDoubled), DroidExtensions.dp(26), config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, Constants.Padding);

@@ -4,7 +4,7 @@ using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using Android.Widget;
 using Android.Views;
-using DROID = WelbeBex.Xplat.UI.Droid.DroidExtensions;
+using DroidExtensions = WelbeBex.Xplat.UI.Droid.DroidExtensions;
 
 namespace Priralin.PumpController.Controllers
 {
@@ -79,7 +79,7 @@ namespace Priralin.PumpController.Controllers
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
 
-                config.TopMargin = DROID.dp(20);
+                config.TopMargin = DroidExtensions.dp(20);
             });
 
 
