@@ -98,9 +98,8 @@ namespace Priralin.PumpController.Controllers
 				Orientation = global::Android.Widget.Orientation.Vertical,
 			};
 
-			// The -1 width and height are MATCH_PARENT, so the vertical stack fills the
-			// controller's view under a 4dp top margin.
-			View.AddView( verticalLayout, -1, -1, ( config ) =>
+			// The vertical stack fills the controller's view under a 4dp top margin.
+			View.AddView( verticalLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, ( config ) =>
 			{
 				config.SetMargins( 0, DroidExtensions.dp( 4 ), 0, 0 );
 			} );
@@ -112,7 +111,7 @@ namespace Priralin.PumpController.Controllers
 
 			// Weight 1 on each row lets the rows share leftover height; the 124dp height is the
 			// preferred size before weighting.
-			verticalLayout.AddView( logLevelContainer, -1, DroidExtensions.dp( 124 ), ( config ) =>
+			verticalLayout.AddView( logLevelContainer, ViewGroup.LayoutParams.MatchParent, DroidExtensions.dp( 124 ), ( config ) =>
 			{
 				config.Weight = 1.0f;
 			} );
@@ -133,20 +132,20 @@ namespace Priralin.PumpController.Controllers
 				Orientation = global::Android.Widget.Orientation.Horizontal
 			};
 
-			verticalLayout.AddView( logSliderContainer, -1, DroidExtensions.dp( 100 ), ( config ) =>
+			verticalLayout.AddView( logSliderContainer, ViewGroup.LayoutParams.MatchParent, DroidExtensions.dp( 100 ), ( config ) =>
 			{
 				config.Weight = 1.0f;
 				config.SetMargins( DroidExtensions.dp( 8 ), DroidExtensions.dp( 4 ), DroidExtensions.dp( 8 ), DroidExtensions.dp( 4 ) );
 			} );
 
-			// -2 is WRAP_CONTENT, so the label keeps its natural size and the slider on the next
+			// The label wraps its content, so it keeps its natural size and the slider on the next
 			// line takes the rest of the row.
-			logSliderContainer.AddView( logLevelLabel.AsNative( ), -2, -2, ( config ) =>
+			logSliderContainer.AddView( logLevelLabel.AsNative( ), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, ( config ) =>
 			{
 				config.SetMargins( DroidExtensions.dp( 5 ), 0, 0, 0 );
 			} );
 
-			logSliderContainer.AddView( logLevelSlider.AsNative<XSlider>( ), -1, -1, ( config ) =>
+			logSliderContainer.AddView( logLevelSlider.AsNative<XSlider>( ), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, ( config ) =>
 			{
 				config.SetMargins( 0, 0, 0, 0 );
 			} );
@@ -156,7 +155,7 @@ namespace Priralin.PumpController.Controllers
 				Orientation = global::Android.Widget.Orientation.Horizontal,
 			};
 
-			verticalLayout.AddView( resetButtonContainer, -1, DroidExtensions.dp( 124 ), ( config ) =>
+			verticalLayout.AddView( resetButtonContainer, ViewGroup.LayoutParams.MatchParent, DroidExtensions.dp( 124 ), ( config ) =>
 			{
 				config.Weight = 1.0f;
 			} );
@@ -210,7 +209,7 @@ namespace Priralin.PumpController.Controllers
 
 			// Added last so the console sits under the controls and takes a weighted share of the
 			// remaining height.
-			verticalLayout.AddView( consoleText, -1, -1, ( config ) =>
+			verticalLayout.AddView( consoleText, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, ( config ) =>
 			{
 				config.SetMargins( DroidExtensions.dp( 4 ), DroidExtensions.dp( 8 ), DroidExtensions.dp( 4 ), DroidExtensions.dp( 4 ) );
 				config.Weight = 1.0f;

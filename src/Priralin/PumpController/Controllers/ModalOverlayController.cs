@@ -1,4 +1,5 @@
 using System;
+using Android.Views;
 using Android.Widget;
 using Priralin.PumpController.Views;
 using WelbeBex.Xplat.UI;
@@ -112,7 +113,7 @@ namespace Priralin.PumpController.Controllers {
 
 			var blurLayout = new Android.Widget.FrameLayout(Activity);
 
-			View.AddView(blurLayout, -1, -1);
+			View.AddView(blurLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
 			// 0.4 alpha over the accent colour set on the view fades the screenshot behind the
 			// overlay.
@@ -122,12 +123,12 @@ namespace Priralin.PumpController.Controllers {
 			// With no activity the image is null and only the background colour shows.
 			_backgroundBlur.Image = Activity?.AsScreenshot();
 
-			blurLayout.AddView(_backgroundBlur, -1, -1);
+			blurLayout.AddView(_backgroundBlur, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
 			var content = new Android.Widget.LinearLayout(Activity) {
 				Orientation = Orientation.Vertical
 			};
-			View.AddView(content, -1, -1, config => {
+			View.AddView(content, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.Bottom;
 			});
 
@@ -142,12 +143,12 @@ namespace Priralin.PumpController.Controllers {
 
 			// 60% gradient plus 40% solid fill one screen height; both use dp of
 			// Constants.ScreenHeight, so that value is taken as dp.
-			content.AddView(gradientBackground.AsNative(), -1, DroidExtensions.dp(Constants.ScreenHeight * 0.6f));
+			content.AddView(gradientBackground.AsNative(), ViewGroup.LayoutParams.MatchParent, DroidExtensions.dp(Constants.ScreenHeight * 0.6f));
 
-			content.AddView(blackBackground.AsNative(), -1, DroidExtensions.dp(Constants.ScreenHeight * 0.4f));
+			content.AddView(blackBackground.AsNative(), ViewGroup.LayoutParams.MatchParent, DroidExtensions.dp(Constants.ScreenHeight * 0.4f));
 
 			// The close button is added after the backgrounds so it draws above them.
-			View.AddView(closeButton.AsNative(), -2, -2, config => {
+			View.AddView(closeButton.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, config => {
 				config.Gravity = Android.Views.GravityFlags.Top | Android.Views.GravityFlags.Right;
 				config.SetMargins(0, Constants.SideMargin, Constants.SideMargin, 0);
 			});
@@ -156,24 +157,24 @@ namespace Priralin.PumpController.Controllers {
 				Orientation = Orientation.Vertical
 			};
 			// Added last, so the text and buttons draw above the backdrop.
-			View.AddView(mainContent, -1, -1);
+			View.AddView(mainContent, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
-			mainContent.AddView(warningIcon.AsNative(), -2, -2, config => {
+			mainContent.AddView(warningIcon.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, config => {
 				config.Gravity = Android.Views.GravityFlags.Center;
 				// Weight 5 against the title's 1 gives the icon most of the spare height, pushing
 				// the text and button toward the bottom.
 				config.Weight = 5;
 			});
-			mainContent.AddView(title.AsNative(), -2, -2, config => {
+			mainContent.AddView(title.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, config => {
 				config.Gravity = Android.Views.GravityFlags.CenterHorizontal;
 				config.SetMargins(DroidExtensions.dp(10), DroidExtensions.dp(10), DroidExtensions.dp(10), 0);
 				config.Weight = 1;
 			});
-			mainContent.AddView(infoText.AsNative(), -2, -2, config => {
+			mainContent.AddView(infoText.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, config => {
 				config.Gravity = Android.Views.GravityFlags.CenterHorizontal;
 				config.SetMargins(Constants.PaddingHalved, Constants.PaddingHalved, Constants.PaddingHalved, 0);
 			});
-			mainContent.AddView(scanButton, -1, BigButton.DefaultHeight, config => {
+			mainContent.AddView(scanButton, ViewGroup.LayoutParams.MatchParent, BigButton.DefaultHeight, config => {
 				config.Gravity = Android.Views.GravityFlags.CenterHorizontal;
 				config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, Constants.Padding);
 			});

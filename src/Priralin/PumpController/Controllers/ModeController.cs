@@ -1,5 +1,6 @@
 using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.Views;
 using Android.Widget;
 using Plugin.BLE.Abstractions.Contracts;
 using System;
@@ -658,14 +659,14 @@ namespace Priralin.PumpController.Controllers
             backgroundHalfFill.AsNative<Droid.XContainerView>(view =>
             {
                 // A 206 dp band of the alternate colour sits behind the top of the stacked layout.
-                View.AddView(view, -1, Droid.DroidExtensions.dp(206), config => { });
+                View.AddView(view, ViewGroup.LayoutParams.MatchParent, Droid.DroidExtensions.dp(206), config => { });
             });
 
             var layout = new LinearLayout(Activity)
             {
                 Orientation = Android.Widget.Orientation.Vertical
             };
-            View.AddView(layout, -1, -1);
+            View.AddView(layout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             pumpInfoHolder.AsNative<Droid.XContainerView>(view =>
             {
@@ -674,7 +675,7 @@ namespace Priralin.PumpController.Controllers
                 background.SetColor((Android.Graphics.Color)view.BackgroundColour);
                 view.SetBackgroundDrawable(background);
 
-                layout.AddView(view, -1, -1, config =>
+                layout.AddView(view, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config =>
                 {
                     config.SetMargins(
                       Droid.DroidExtensions.dp(Constants.SideMargin),
@@ -690,7 +691,7 @@ namespace Priralin.PumpController.Controllers
 
             childModeControllerHolder.AsNative<Droid.XContainerView>(view =>
             {
-                layout.AddView(view, -1, -2, config =>
+                layout.AddView(view, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
                 {
                     config.SetMargins(
                       2 * Constants.SideMargin, Droid.DroidExtensions.dp(12), 2 * Constants.SideMargin, 0);
@@ -700,7 +701,7 @@ namespace Priralin.PumpController.Controllers
 
             modeSwitchButton.AsNative<Droid.XTextButton>(view =>
             {
-                layout.AddView(view, -1, BigButton.DefaultHeight, config =>
+                layout.AddView(view, ViewGroup.LayoutParams.MatchParent, BigButton.DefaultHeight, config =>
                 {
                     config.SetMargins(
                       Constants.Padding,
@@ -761,7 +762,7 @@ namespace Priralin.PumpController.Controllers
             if (animate)
                 newController.GetType().GetMethod("ViewWillAppear", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(newController, new object[] { false });
 
-            holder.AddView(newController.View, -1, -1);
+            holder.AddView(newController.View, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             if (animate)
                 newController.GetType().GetMethod("ViewDidAppear", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(newController, new object[] { false });
@@ -832,7 +833,7 @@ namespace Priralin.PumpController.Controllers
 
             DoOnMain(() =>
             {
-                holder.AddView(newController.View, -1, -1);
+                holder.AddView(newController.View, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             });
 
         }
@@ -862,7 +863,7 @@ namespace Priralin.PumpController.Controllers
             if (animate)
                 newController.GetType().GetMethod("ViewWillAppear", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(newController, new object[] { false });
 
-            holder.AddView(newController.View, -1, -1);
+            holder.AddView(newController.View, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             if (animate)
                 newController.GetType().GetMethod("ViewDidAppear", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(newController, new object[] { false });

@@ -76,13 +76,12 @@ namespace Priralin.PumpController.Controllers
             base.OnViewLoadedNative();
 
             var scroll = new ScrollView(Activity);
-            // In Android layout params -1 means match parent, so the scroll view fills the
-            // controller's view.
-            this.View.AddView(scroll, -1, -1);
+            // The scroll view fills the controller's view.
+            this.View.AddView(scroll, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             var verticalStack = new LinearLayout(Activity);
             verticalStack.Orientation = Orientation.Vertical;
-            scroll.AddView(verticalStack, -1, -1);
+            scroll.AddView(verticalStack, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
 
             verticalStack.AddView(warningSign.AsNative(nativeView =>
@@ -97,7 +96,7 @@ namespace Priralin.PumpController.Controllers
                 config.SetMargins(Constants.SideMargin, topMargin , Constants.SideMargin, Constants.PaddingHalved);
             });
 
-            // -2 is wrap content, so a title of two lines is given the height of both.
+            // The title wraps its content, so a title of two lines is given the height of both.
             verticalStack.AddView(titleLabel.AsNative(nativeView =>
             {
 

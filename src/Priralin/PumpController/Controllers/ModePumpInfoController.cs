@@ -101,7 +101,7 @@ namespace Priralin.PumpController.Controllers
 
             var bottomStack = new LinearLayout(Activity);
             bottomStack.Orientation = Orientation.Vertical;
-            this.View.AddView(bottomStack, -1, -1);
+            this.View.AddView(bottomStack, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             bottomStack.AddView(pumpImage.AsNative(nativeView =>
             {

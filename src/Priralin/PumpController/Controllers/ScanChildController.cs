@@ -40,10 +40,10 @@ namespace Priralin.PumpController.Controllers
 				Orientation = global::Android.Widget.Orientation.Vertical,
 			};
 
-			View.AddView( topContainer, -1, -1 );
+			View.AddView( topContainer, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent );
 
 			// Add the child view
-			topContainer.AddView( dialView.AsNative( ), -1, -1, ( config ) =>
+			topContainer.AddView( dialView.AsNative( ), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, ( config ) =>
 			{
 				config.Gravity = GravityFlags.CenterHorizontal;
 				config.Weight = 1.0f;
@@ -53,7 +53,7 @@ namespace Priralin.PumpController.Controllers
 			} );
 
 			// Add the child view
-			topContainer.AddView( infoContainer.AsNative( ), -1, -1, ( config ) =>
+			topContainer.AddView( infoContainer.AsNative( ), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, ( config ) =>
 			{
 				config.Gravity = GravityFlags.CenterHorizontal;
 				config.SetMargins( Constants.Padding, Constants.PaddingHalved, Constants.Padding, Constants.PaddingHalved );
@@ -94,7 +94,7 @@ namespace Priralin.PumpController.Controllers
 
 			// The appear hooks bracket AddView: will-appear runs before the view is attached,
 			// did-appear after.
-			container.AddView( newModeController.View, -1, -1 );
+			container.AddView( newModeController.View, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent );
 
 			if ( wasCreated )
 			{
@@ -133,7 +133,7 @@ namespace Priralin.PumpController.Controllers
 				viewWillAppear.Invoke( newModeController, new object[] { false } );
 			}
 
-			container.AddView( newModeController.View, -1, -1 );
+			container.AddView( newModeController.View, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent );
 
 			if ( wasCreated )
 			{

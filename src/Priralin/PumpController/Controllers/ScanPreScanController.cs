@@ -59,7 +59,7 @@ namespace Priralin.PumpController.Controllers
             bottomStack.Orientation = Orientation.Vertical;
             // Views are created in OnViewLoadedShared, which must run before this method places
             // them.
-            this.View.AddView(bottomStack, -1, -1);
+            this.View.AddView(bottomStack, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             bottomStack.AddView(welcomeText.AsNative(nativeView =>
             {

@@ -1,3 +1,4 @@
+using Android.Views;
 using Android.Widget;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
@@ -126,16 +127,14 @@ namespace Priralin.PumpController.Controllers {
 			var layout = new Android.Widget.LinearLayout(Activity) {
 				Orientation = Android.Widget.Orientation.Vertical
 			};
-			// -1 is MATCH_PARENT and -2 is WRAP_CONTENT in the AddView width and height arguments
-			// throughout.
-			View.AddView(layout, -1, -1);
+			View.AddView(layout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
-			layout.AddView(pumpFoundText.AsNative(), -1, -1, config => {
+			layout.AddView(pumpFoundText.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.CenterHorizontal;
 				config.SetMargins(0, 0, 0, 0);
 			});
 
-			layout.AddView(connectingText.AsNative(), -1, -1, config => {
+			layout.AddView(connectingText.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.CenterHorizontal;
 				config.SetMargins(0, DroidExtensions.dp(10), 0, 0);
 			});
@@ -152,12 +151,12 @@ namespace Priralin.PumpController.Controllers {
 				drawable.SetColor((Android.Graphics.Color)view.BackgroundColour);
 				view.Background = drawable;
 
-				layout.AddView(view, -1, -1, config => {
+				layout.AddView(view, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => {
 					config.SetMargins(0, DroidExtensions.dp(15), 0, 0);
 					// Weight 1 lets the card take the height left below the two status lines.
 					config.Weight = 1;
 				});
-				view.AddView(containerLayout, -1, -1, config => {
+				view.AddView(containerLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => {
 					config.SetMargins(0, 0, 0, 0);
 				});
 			});
@@ -166,7 +165,7 @@ namespace Priralin.PumpController.Controllers {
 
 			// The picture has a fixed 60dp width so the text column gets a predictable share of
 			// the row.
-			containerLayout.AddView(pumpImage.AsNative(), DroidExtensions.dp(60), -1, config => {
+			containerLayout.AddView(pumpImage.AsNative(), DroidExtensions.dp(60), ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.CenterVertical | Android.Views.GravityFlags.Left;
 				config.SetMargins(localPadding, localPadding, localPadding, localPadding);
 			});
@@ -175,9 +174,9 @@ namespace Priralin.PumpController.Controllers {
 				Orientation = Android.Widget.Orientation.Vertical
 			};
 			// Zero width with weight 1 makes this column fill whatever width the picture leaves.
-			containerLayout.AddView(imageSpacer, 0, -2, 1);
+			containerLayout.AddView(imageSpacer, 0, ViewGroup.LayoutParams.WrapContent, 1);
 
-			imageSpacer.AddView(pumpModelLabel.AsNative(), -2, -1, config => {
+			imageSpacer.AddView(pumpModelLabel.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.Left;
 				config.SetMargins(localPadding, localPadding, localPadding, localPadding);
 			});
@@ -189,22 +188,22 @@ namespace Priralin.PumpController.Controllers {
 			// the same width.
 			imageSpacer.AddView(speedRow);
 
-			speedRow.AddView(pumpSpeedLabel.AsNative(), -2, -1, config => {
+			speedRow.AddView(pumpSpeedLabel.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.Right;
 				config.SetMargins(localPadding, localPadding, localPadding, localPadding);
 			});
 
-			speedRow.AddView(pumpSpeed.AsNative(), -2, -1, config => {
+			speedRow.AddView(pumpSpeed.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.Left;
 				config.SetMargins(localPadding, localPadding, localPadding, localPadding);
 			});
 
-			speedRow.AddView(flowRateLabel.AsNative(), -2, -1, config => {
+			speedRow.AddView(flowRateLabel.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.Right;
 				config.SetMargins(localPadding, localPadding, localPadding, localPadding);
 			});
 
-			speedRow.AddView(flowRate.AsNative(), -2, -1, config => {
+			speedRow.AddView(flowRate.AsNative(), ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent, config => {
 				config.Gravity = Android.Views.GravityFlags.Left;
 				config.SetMargins(localPadding, localPadding, localPadding, localPadding);
 			});

@@ -1110,17 +1110,17 @@ namespace Priralin.PumpController.Controllers
             var container = new LinearLayout(Activity) { Orientation = Orientation.Vertical };
             scroll.AddView(container, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
-            container.AddView(flowRateUnitsLabel.AsNative(), -1, LinearLayout.LayoutParams.MatchParent, config =>
+            container.AddView(flowRateUnitsLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved * 3, Constants.Padding, 0);
             });
-            container.AddView(flowRateUnitsControl.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(flowRateUnitsControl.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.PaddingDoubled, Constants.PaddingHalved, Constants.PaddingDoubled, 0);
             });
             var externalTimerLayout = new LinearLayout(Activity) { Orientation = Orientation.Horizontal };
-            container.AddView(externalTimerLayout, -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(externalTimerLayout, ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved * 3, Constants.Padding, 0);
             });
@@ -1133,12 +1133,12 @@ namespace Priralin.PumpController.Controllers
             {
                 config.Gravity = GravityFlags.Right;
             });
-            container.AddView(externalTimerHelp.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(externalTimerHelp.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.PaddingDoubled, Constants.PaddingHalved, Constants.PaddingDoubled, 0);
             });
 
-            container.AddView(backwashLabel.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(backwashLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved * 3, Constants.Padding, 0);
             });
@@ -1146,91 +1146,91 @@ namespace Priralin.PumpController.Controllers
             // Extra side inset for the sliders, scaled with screen width, so the thumbs line up
             // with the SliderNumbers scale below them.
             int extraInset = (Constants.ScreenWidth / 20.0f - 26).dp();
-            container.AddView(backwashSlider, -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(backwashSlider, ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding + extraInset, Constants.PaddingHalved, Constants.Padding + extraInset, 0);
             });
 
             backwashNumbers = new SliderNumbers(Activity, backwashScaleMin, backwashScaleMax);
-            container.AddView(backwashNumbers, -1, ViewGroup.LayoutParams.WrapContent, config =>
+            container.AddView(backwashNumbers, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding, 4.dp(), Constants.Padding, 0);
             });
 
-            container.AddView(backwashHelp.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(backwashHelp.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, 0);
             });
 
-            container.AddView(primeSliderLabel.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(primeSliderLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved * 3, Constants.Padding, 0);
             });
 
-            container.AddView(primeSlider, -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(primeSlider, ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding + extraInset, Constants.PaddingHalved, Constants.Padding + extraInset, 0);
             });
 
             primeSliderNumbers = new SliderNumbers(Activity, primeScaleMin, primeScaleMax);
-            container.AddView(primeSliderNumbers, -1, ViewGroup.LayoutParams.WrapContent, config =>
+            container.AddView(primeSliderNumbers, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding, 4.dp(), Constants.Padding, 0);
             });
 
-            container.AddView(primeSliderHelp.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(primeSliderHelp.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, 0);
             });
 
-            container.AddView(disconnectLabel.AsNative(), -1, LinearLayout.LayoutParams.MatchParent, config =>
+            container.AddView(disconnectLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved * 3, Constants.Padding, 0);
             });
-            container.AddView(disconnectButton, -1, BigButton.DefaultHeight, config =>
+            container.AddView(disconnectButton, ViewGroup.LayoutParams.MatchParent, BigButton.DefaultHeight, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, 0);
             });
-            container.AddView(disconnectHelp.AsNative(), -1, LinearLayout.LayoutParams.MatchParent, config =>
+            container.AddView(disconnectHelp.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.PaddingDoubled, Constants.PaddingHalved, Constants.PaddingDoubled, 0);
             });
 
-            container.AddView(factoryResetLabel.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(factoryResetLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved * 3, Constants.Padding, 0);
             });
-            container.AddView(factoryResetButton.AsNative(), -1, BigButton.DefaultHeight, config =>
+            container.AddView(factoryResetButton.AsNative(), ViewGroup.LayoutParams.MatchParent, BigButton.DefaultHeight, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, 0);
             });
-            container.AddView(factoryResetHelp.AsNative(), -1, LinearLayout.LayoutParams.WrapContent, config =>
+            container.AddView(factoryResetHelp.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, 0);
             });
 
-            container.AddView(moreInfoLabel.AsNative(), -1, LinearLayout.LayoutParams.MatchParent, config =>
+            container.AddView(moreInfoLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved * 3, Constants.Padding, 0);
             });
-            container.AddView(moreInfoHelp.AsNative(), -1, LinearLayout.LayoutParams.MatchParent, config =>
+            container.AddView(moreInfoHelp.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.PaddingDoubled, Constants.PaddingHalved, Constants.PaddingDoubled, 0);
             });
-            container.AddView(priralinWebLinkButton, -1, BigButton.DefaultHeight, config =>
+            container.AddView(priralinWebLinkButton, ViewGroup.LayoutParams.MatchParent, BigButton.DefaultHeight, config =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.SetMargins(Constants.Padding, Constants.PaddingHalved, Constants.Padding, 0);
             });
-            container.AddView(versionLabel.AsNative(), -1, LinearLayout.LayoutParams.MatchParent, config =>
+            container.AddView(versionLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent, config =>
             {
                 config.Gravity = GravityFlags.Center;
                 config.SetMargins(Constants.PaddingDoubled, Constants.PaddingHalved * 3, Constants.PaddingDoubled, Constants.PaddingDoubled);

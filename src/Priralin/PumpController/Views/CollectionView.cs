@@ -131,12 +131,12 @@ namespace Priralin.PumpController.Views
 
 			// Order matters: the refresh layout is added before the no-data view so the overlay
 			// sits above the list.
-			this.AsNative<XContainerView>().AddView(_refreshLayout, -1, -1, config => { });
+			this.AsNative<XContainerView>().AddView(_refreshLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => { });
 
-			_refreshLayout.AddView(_recyclerView, -1, -1);
+			_refreshLayout.AddView(_recyclerView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
 			CreateNoDataView();
-			NoDataView.AsNative<XContainerView>().AddView(NoDataLabel.AsNative(), -1, -2, config =>
+			NoDataView.AsNative<XContainerView>().AddView(NoDataLabel.AsNative(), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
 			{
 				config.Gravity = GravityFlags.Center;
 				config.SetMargins(Constants.PaddingDoubled, 0, Constants.PaddingDoubled, Constants.Padding);

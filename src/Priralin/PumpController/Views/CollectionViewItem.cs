@@ -44,7 +44,7 @@ namespace Priralin.PumpController.Views
         public CollectionViewItem(Android.Content.Context context) : base(context)
         {
             View = new LinearLayout(context);
-            this.AddView(View, -2, -2);
+            this.AddView(View, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
         }
 
         public bool IsHidden

@@ -35,8 +35,8 @@ namespace Priralin.PumpController.Views
 
 
             // Label is 44 dp wide, the same as ScheduleItemView.ItemWidth, so it lines up with the
-            // cells; -2 is wrap content height.
-            View.AddView(hourLabel.AsNative(), ScheduleItemView.ItemWidth, -2, config =>
+            // cells.
+            View.AddView(hourLabel.AsNative(), ScheduleItemView.ItemWidth, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(0, 0, 0, 0);
             });

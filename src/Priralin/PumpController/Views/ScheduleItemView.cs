@@ -103,7 +103,7 @@ namespace Priralin.PumpController.Views
             var gap = viewHeight / 15.0f;
 
             view = new View(context);
-            this.AddView(view, -1, DroidExtensions.dp(gap), config =>
+            this.AddView(view, ViewGroup.LayoutParams.MatchParent, DroidExtensions.dp(gap), config =>
             {
                 config.SetMargins(DroidExtensions.dp(2), DroidExtensions.dp(2), DroidExtensions.dp(2), DroidExtensions.dp(2));
             });

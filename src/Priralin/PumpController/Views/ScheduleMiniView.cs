@@ -85,7 +85,7 @@ namespace Priralin.PumpController.Views
                 Orientation = Orientation.Vertical,
                 WeightSum = 2,
             };
-            AddView(mainLLayout, -1, -1);
+            AddView(mainLLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             barsHolderHorizontal = new LinearLayout(context)
             {
@@ -94,7 +94,7 @@ namespace Priralin.PumpController.Views
                 ClipToOutline = true
             };
 
-            mainLLayout.AddView(barsHolderHorizontal, -1, DroidExtensions.dp(BarHolderHeight()), config =>
+            mainLLayout.AddView(barsHolderHorizontal, ViewGroup.LayoutParams.MatchParent, DroidExtensions.dp(BarHolderHeight()), config =>
             {
                 config.Weight = 1;
             });
@@ -103,7 +103,7 @@ namespace Priralin.PumpController.Views
             {
                 Orientation = Orientation.Horizontal
             };
-            mainLLayout.AddView(labelHolderLL, -1, -2, config =>
+            mainLLayout.AddView(labelHolderLL, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.Weight = 1;
                 config.TopMargin = DroidExtensions.dp(1);
@@ -118,7 +118,7 @@ namespace Priralin.PumpController.Views
 
                 // Each holder is twice the chart height plus 2 px, so a bar moved down by
                 // TranslationY stays inside its clipped holder.
-                barsHolderHorizontal.AddView(singleBarLayout, -2, (DroidExtensions.dp(BarHolderHeight()) + 1) * 2, config =>
+                barsHolderHorizontal.AddView(singleBarLayout, ViewGroup.LayoutParams.WrapContent, (DroidExtensions.dp(BarHolderHeight()) + 1) * 2, config =>
                 {
                     config.Weight = 1;
                 });
@@ -130,7 +130,7 @@ namespace Priralin.PumpController.Views
                     view.BackgroundColour = BrandColour.DonutChart;
                     // Bar width is reduced by 24/23 of a gap and a right margin of one gap is
                     // added.
-                    singleBarLayout.AddView(view.AsNative(), barWidthDp - (24 * spacingDp / 23), -1, config =>
+                    singleBarLayout.AddView(view.AsNative(), barWidthDp - (24 * spacingDp / 23), ViewGroup.LayoutParams.MatchParent, config =>
                     {
                         config.SetMargins(0, 0, spacingDp, 0);
                     });
@@ -141,7 +141,7 @@ namespace Priralin.PumpController.Views
                 this.CreateView<IContainerView>(view =>
                 {
                     view.BackgroundColour = BrandColour.Primary;
-                    singleBarLayout.AddView(view.AsNative(), barWidthDp - (24 * spacingDp / 23), -1, config =>
+                    singleBarLayout.AddView(view.AsNative(), barWidthDp - (24 * spacingDp / 23), ViewGroup.LayoutParams.MatchParent, config =>
                     {
                         config.SetMargins(0, 0, spacingDp, 0);
                     });
@@ -161,7 +161,7 @@ namespace Priralin.PumpController.Views
                         // The first label is left-aligned so it starts flush with the first bar.
                         view.HorizontalGravity = hour == 0 ? HorizontalGravity.Left : HorizontalGravity.Center;
 
-                        labelHolderLL.AddView(view.AsNative(), -2, labelHeight, config =>
+                        labelHolderLL.AddView(view.AsNative(), ViewGroup.LayoutParams.WrapContent, labelHeight, config =>
                         {
                             config.Weight = 1;
                             config.SetMargins(0, 0, DroidExtensions.dp(4), 0);
@@ -188,7 +188,7 @@ namespace Priralin.PumpController.Views
                         view.VerticalGravity = VerticalGravity.Center;
                         view.HorizontalGravity = HorizontalGravity.Center;
 
-                        labelHolderLL.AddView(view.AsNative(), -2, labelHeight, config =>
+                        labelHolderLL.AddView(view.AsNative(), ViewGroup.LayoutParams.WrapContent, labelHeight, config =>
                         {
                             config.Weight = 1;
                             config.SetMargins(0, 0, 0, 0);
@@ -221,7 +221,7 @@ namespace Priralin.PumpController.Views
                     view.VerticalGravity = VerticalGravity.Center;
                     view.HorizontalGravity = HorizontalGravity.Right;
 
-                    labelHolderLL.AddView(view.AsNative(), -2, labelHeight, config =>
+                    labelHolderLL.AddView(view.AsNative(), ViewGroup.LayoutParams.WrapContent, labelHeight, config =>
                     {
                         config.Weight = 1;
                         config.SetMargins(0, 0, 0, 0);

@@ -1,6 +1,7 @@
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
 using WelbeBex.Xplat;
+using Android.Views;
 using Android.Widget;
 using Android.Graphics.Drawables;
 using Android.Graphics;
@@ -31,7 +32,7 @@ namespace Priralin.PumpController.Views
                 WeightSum = (float)(max - min + 1),
             };
 
-            AddView(_container, viewWidth, -1);
+            AddView(_container, viewWidth, ViewGroup.LayoutParams.MatchParent);
 
             for (int i = max; i >= min; i--)
             {
@@ -41,7 +42,7 @@ namespace Priralin.PumpController.Views
                     view.HorizontalGravity = WelbeBex.Xplat.UI.HorizontalGravity.Centre;
                     view.VerticalGravity = WelbeBex.Xplat.UI.VerticalGravity.Centre;
                     view.Text = $"{i}";
-                    _container.AddView(view.AsNative(), viewWidth, -2, config =>
+                    _container.AddView(view.AsNative(), viewWidth, ViewGroup.LayoutParams.WrapContent, config =>
                     {
                         config.SetMargins(0, 0, 0, 0);
                         config.Weight = 1.0f;
