@@ -191,7 +191,7 @@ namespace WelbeBex.Xplat.UI.Droid
 			alertView.SetClipChildren(false);
 			alertView.SetClipToPadding(false);
 
-			container.AddView(alertView, -1, -2, config =>
+			container.AddView(alertView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
 				{
 					config.Gravity = GravityFlags.CenterVertical;
 				});
@@ -199,7 +199,7 @@ namespace WelbeBex.Xplat.UI.Droid
 			alertViewInner = new RoundedCornerLayout(activity, DroidExtensions.dp(configuration.CornerRadius));
 			alertViewInner.SetBackgroundColor((Color)configuration.BackgroundColour);
 			alertViewInner.ClipToOutline = true; // Prevent children drawing over the rounded corners
-			alertView.AddView(alertViewInner, -1, -2);
+			alertView.AddView(alertViewInner, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
 			iconBubble = new FrameLayout(activity);
 			var iconBubbleRadius = iconBubbleSize / 2.0f;
@@ -222,22 +222,22 @@ namespace WelbeBex.Xplat.UI.Droid
 				});
 
 			iconView = new ImageView(activity);
-			iconBubble.AddView(iconView, -1, -1);
+			iconBubble.AddView(iconView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
 			titleLabel = new XLabel(activity);
 			titleLabel.SetMaxLines(int.MaxValue);
-			alertViewInner.AddView(titleLabel, -1, -2);
+			alertViewInner.AddView(titleLabel, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
 			messageSection = new MaxHeightScrollView(activity);
 
-			alertViewInner.AddView(messageSection, -1, -2);
+			alertViewInner.AddView(messageSection, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
 			messageLabel = new XLabel(activity);
 			messageLabel.SetMaxLines(int.MaxValue);
-			messageSection.AddView(messageLabel, -1, -2);
+			messageSection.AddView(messageLabel, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
 			buttonSection = new LinearLayout(activity);
-			alertViewInner.AddView(buttonSection, -1, -2);
+			alertViewInner.AddView(buttonSection, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
 			Update();
 			return container;
@@ -486,7 +486,7 @@ namespace WelbeBex.Xplat.UI.Droid
 						{
 							var child = (XTextButton)buttonSection.GetChildAt(i);
 							var param = (LinearLayout.LayoutParams)child.LayoutParameters;
-							param.Width = -1;
+							param.Width = ViewGroup.LayoutParams.MatchParent;
 							param.Weight = 0;
 							param.SetMargins(smallPadding, (i == 0 ? buttonTopMargin : 0), smallPadding, smallPadding);
 						}

@@ -27,7 +27,7 @@ namespace WelbeBex.Xplat.UI.Droid {
 			// The BottomNavigationView doesn't use the Click events of its child ImageView/TextViews
 			nativeBar.NavigationItemSelected += TabSelected;
 			nativeBar.NavigationItemReselected += TabReselected;
-			AddView(nativeBar, -1, -1);
+			AddView(nativeBar, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 		}
 
 		internal BottomNavigationView NativeBar {
@@ -92,7 +92,7 @@ namespace WelbeBex.Xplat.UI.Droid {
 				// do not stack badges.
 				if (badge == null) {
 					badge = new Badge(Context);
-					menuItemView.AddView(badge, -2, -2, (config) => {
+					menuItemView.AddView(badge, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, (config) => {
 						config.Gravity = GravityFlags.Top;
 						config.TopMargin = 3.dp();
 					});

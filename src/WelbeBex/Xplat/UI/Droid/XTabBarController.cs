@@ -43,11 +43,11 @@ namespace WelbeBex.Xplat.UI.Droid {
 			var rootView = new LinearLayout(activity) {
 				Orientation = Orientation.Vertical,
 			};
-			View.AddView(rootView, -1, -1);
+			View.AddView(rootView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
 			controllerContentView = new XContainerView(activity);
 			// Zero height with weight 1 lets the content fill whatever the tab bar leaves.
-			rootView.AddView(controllerContentView, new LinearLayout.LayoutParams(-1, 0, 1));
+			rootView.AddView(controllerContentView, new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, 0, 1));
 
 			// BottomNavigationView uses this height internally (56dp).
 			// According to Material specs it should be just 48dp.
@@ -60,7 +60,7 @@ namespace WelbeBex.Xplat.UI.Droid {
 			}
 			tabBar.NativeBar.NavigationItemSelected += TabBarItemSelected; // The BottomNavigationView doesn't use the Click events of its child ImageView/TextViews
 			tabBar.NativeBar.NavigationItemReselected += TabBarItemReselected;
-			rootView.AddView(tabBar, new LinearLayout.LayoutParams(-1, tabBarHeight));
+			rootView.AddView(tabBar, new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, tabBarHeight));
 
 			// Children are bound and selected only after the base load finishes, since the
 			// container is then ready.
@@ -127,7 +127,7 @@ namespace WelbeBex.Xplat.UI.Droid {
 								// Appearance calls wrap the add by hand because automatic
 								// forwarding is turned off.
 								controllerToShow.BeginAppearanceTransition(true, false, false);
-								contentView.AddView(viewToShow, new ViewGroup.LayoutParams(-1, -1));
+								contentView.AddView(viewToShow, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
 								controllerToShow.EndAppearanceTransition();
 							}
 						}
