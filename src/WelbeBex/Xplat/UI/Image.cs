@@ -67,21 +67,21 @@ namespace WelbeBex.Xplat.UI
 			}
 
 			string fileEntry = null;
-			var environmentScaleAddition = (int)Math.Ceiling(Bootstrapper.HostInfo.ScreenDensity);
-			var env2XKey = $"{name}@{environmentScaleAddition}x";
+			var scale = (int)Math.Ceiling(Bootstrapper.HostInfo.ScreenDensity);
+			var scaledKey = $"{name}@{scale}x";
 
-			if (!bundleImages.TryGetValue(env2XKey, out fileEntry))
+			if (!bundleImages.TryGetValue(scaledKey, out fileEntry))
 			{
 				// Try the various possible keys, scale by scale.
-				environmentScaleAddition = 3;
+				scale = 3;
 				// The loop stops above 1, so the scale-1 branch inside it is never reached; the
 				// plain name is handled after the loop.
-				while (fileEntry == null && environmentScaleAddition > 1)
+				while (fileEntry == null && scale > 1)
 				{
-					env2XKey = environmentScaleAddition == 1 ? name : $"{name}@{environmentScaleAddition}x";
-					if (!bundleImages.TryGetValue(env2XKey, out fileEntry))
+					scaledKey = scale == 1 ? name : $"{name}@{scale}x";
+					if (!bundleImages.TryGetValue(scaledKey, out fileEntry))
 					{
-						environmentScaleAddition--;
+						scale--;
 					}
 				}
 			}
@@ -89,14 +89,14 @@ namespace WelbeBex.Xplat.UI
 			// If we didn't find scaled image versions, let's fall back to any version with the plain filename.
 			if (fileEntry == null && bundleImages.TryGetValue(name, out fileEntry))
 			{
-				environmentScaleAddition = 1;
+				scale = 1;
 			}
 
 			if (fileEntry != null)
 			{
 				// The chosen variant's scale is passed to the decoder so the bitmap's density
 				// reflects it. For example, an @3x file is tagged with density 480.
-				var image = provider.ImageFromBundle(Path.Combine(Bootstrapper.BundledImagesBasePath, fileEntry), (float)environmentScaleAddition);
+				var image = provider.ImageFromBundle(Path.Combine(Bootstrapper.BundledImagesBasePath, fileEntry), (float)scale);
 				if (image != null)
 				{
 					return new Image(image);
@@ -255,8 +255,7 @@ namespace WelbeBex.Xplat.UI
 		/// <param name="image">An image to implicitly convert to Android.Graphics.Drawable.</param>
 		public static implicit operator Android.Graphics.Drawables.BitmapDrawable(Image image)
 		{
-			var res = Android.App.Application.Context.Resources;
-			return new Android.Graphics.Drawables.BitmapDrawable(res, image?.native);
+			return new Android.Graphics.Drawables.BitmapDrawable(Android.App.Application.Context.Resources, image?.native);
 		}
 
 		#endregion

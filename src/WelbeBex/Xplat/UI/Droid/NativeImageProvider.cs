@@ -21,7 +21,7 @@ namespace WelbeBex.Xplat.UI.Droid
 		{
 			// The cache budget is one eighth of the maximum heap, measured in kilobytes to match
 			// SizeOf below.
-			var maxMemory = (long)(Java.Lang.Runtime.GetRuntime().MaxMemory() / 1024);
+			var maxMemory = Java.Lang.Runtime.GetRuntime().MaxMemory() / 1024;
 			bundledImageCache = new BitmapCache((int)maxMemory / 8);
 		}
 
@@ -37,15 +37,13 @@ namespace WelbeBex.Xplat.UI.Droid
 			// The scale is part of the key, so the same asset decoded at different scales is
 			// cached separately.
 			string imageKey = $"{bundlePath}_scale-{scale}";
-			var cacheResult = bundledImageCache.Get(imageKey);
-			var cachedBitmap = cacheResult as Bitmap;
+			var cachedBitmap = bundledImageCache.Get(imageKey) as Bitmap;
 
-			Bitmap bitmap = cachedBitmap;
 			// A cached bitmap may have been recycled through DisposeImage while still in the
 			// cache. A recycled bitmap is decoded again and replaces the cache entry.
-			if (cachedBitmap != null && !bitmap.IsRecycled)
+			if (cachedBitmap != null && !cachedBitmap.IsRecycled)
 			{
-				return bitmap;
+				return cachedBitmap;
 			}
 
 			using (var stream = Application.Context.Assets.Open(bundlePath))
