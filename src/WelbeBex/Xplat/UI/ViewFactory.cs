@@ -53,32 +53,31 @@ namespace WelbeBex.Xplat.UI
 			}
 			else if (viewType == typeof(IContainerView))
 			{
-				view = new XContainerView(context as Context) as TView;
+				view = new XContainerView(context) as TView;
 			}
 			else if (viewType == typeof(ISlider))
 			{
-				view = new XSlider(context as Context) as TView;
+				view = new XSlider(context) as TView;
 			}
 			else if (viewType == typeof(ISpinner))
 			{
-				view = new XSpinner(context as Context) as TView;
+				view = new XSpinner(context) as TView;
 			}
 			else if (viewType == typeof(ITextButton))
 			{
-				view = new XTextButton(context as Context) as TView;
+				view = new XTextButton(context) as TView;
 			}
 			else if (viewType == typeof(ITextField))
 			{
-				view = new XTextField(context as Context) as TView;
+				view = new XTextField(context) as TView;
 			}
 			else if (viewType == typeof(IToggleSwitch))
 			{
-				view = new XToggleSwitch(context as Context) as TView;
+				view = new XToggleSwitch(context) as TView;
 			}
 			else if (!viewType.IsInterface)
 			{
-				object[] constructorParams = null;
-				constructorParams = new object[] { context };
+				object[] constructorParams = new object[] { context };
 
 				try
 				{
