@@ -156,9 +156,9 @@ namespace WelbeBex.Xplat.UI.Droid
 		{
 			displayMetrics = new DisplayMetrics();
 			activity.WindowManager.DefaultDisplay.GetMetrics(displayMetrics);
-			var physicalScreenWidth = ((float)displayMetrics.WidthPixels / displayMetrics.Density);
+			var screenWidthDp = ((float)displayMetrics.WidthPixels / displayMetrics.Density);
 
-			var allowedWidth = physicalScreenWidth - 64;
+			var allowedWidth = screenWidthDp - 64;
 			if(configuration.MaximumWidth > 0 && configuration.MaximumWidth < allowedWidth)
 			{
 				allowedWidth = configuration.MaximumWidth;
@@ -170,7 +170,7 @@ namespace WelbeBex.Xplat.UI.Droid
 			// The raised icon bubble and the elevation shadow draw outside the alert's bounds.
 			container.SetClipChildren(false);
 			container.SetClipToPadding(false);
-			var sideMargin = DroidExtensions.dp((physicalScreenWidth - allowedWidth) / 2.0f);
+			var sideMargin = DroidExtensions.dp((screenWidthDp - allowedWidth) / 2.0f);
 			container.SetPadding(sideMargin, 0, sideMargin, 0);
 			container.Click += HandleClick;
 

@@ -14,7 +14,6 @@ namespace WelbeBex.Xplat.UI.Droid {
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using AField = Android.Graphics.Typeface;
 
 	public class XTabBar : FrameLayout, IMenuItemOnMenuItemClickListener {
 
@@ -86,7 +85,7 @@ namespace WelbeBex.Xplat.UI.Droid {
 				var item = items[i];
 				// Assumes the bar's first child holds one FrameLayout per tab in menu order, so
 				// child i matches items[i].
-				var menuItemView = (FrameLayout) ((ViewGroup) ((ViewGroup) nativeBar).GetChildAt(0)).GetChildAt(i);
+				var menuItemView = (FrameLayout) ((ViewGroup) nativeBar.GetChildAt(0)).GetChildAt(i);
 				Badge badge = menuItemView.FindDescendant<Badge>();
 				// Badges are created once per tab view and reused on rebinding, so repeated binds
 				// do not stack badges.
